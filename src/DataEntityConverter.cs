@@ -78,7 +78,7 @@ namespace Torvano.Contracts.UserManagement {
             int shift = 0;
             // The type number is only peeked here; offs is not advanced, because each entity's
             // FromBytes reads the number itself.
-            int typeId = Converter.ToInt32(bytes, offs, out shift);
+            int typeId = Converter.ToInt32(bytes, offs, ref shift);
             switch (typeId) {
                 case 1: {
                     var newInstance = new memStruct_Capability();

@@ -191,14 +191,14 @@ namespace Torvano.Contracts.UserManagement
             // check entity type
             int shift = 0;
             // The type number is read only to step over it; it is not checked against ENTITY_TYPE.
-            Converter.ToUInt32(bytes, offs, out shift);
+            Converter.ToUInt32(bytes, offs, ref shift);
             offs += shift;
 
             while (offs < bytes.Length) {
 
                 // Read next dyn. field
                 int shift1 = 0;
-                uint field = Converter.ToUInt32(bytes, offs, out shift1);
+                uint field = Converter.ToUInt32(bytes, offs, ref shift1);
                 offs += shift1;
                 if (field == 0) {
                     m_DeserializedSize = offs - startPos;
@@ -209,7 +209,7 @@ namespace Torvano.Contracts.UserManagement
                 switch (field) {
                     case 33: {		// TestField
                         int shift2 = 0;
-                        int length = Converter.ToInt32(bytes, offs, out shift2);
+                        int length = Converter.ToInt32(bytes, offs, ref shift2);
                         // Setting through the property marks the field dirty, so a read entity
                         // reports exactly the fields that were present in the bytes.
                         TestField_Prop = Encoding.UTF8.GetString(bytes, offs + shift2, length);

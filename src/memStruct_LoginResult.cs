@@ -822,14 +822,14 @@ namespace Torvano.Contracts.UserManagement {
             int bytesRead = 0;
             // The leading type id is read only to move past it; it is not checked against
             // ENTITY_TYPE.
-            Converter.ToUInt32(bytes, offs, out bytesRead);
+            Converter.ToUInt32(bytes, offs, ref bytesRead);
             offs += bytesRead;
 
             while (true) {
                 int bytesRead1 = 0;
                 // A header of zero ends the record. Any other header selects how the bytes after
                 // it are read.
-                uint fH = Converter.ToUInt32(bytes, offs, out bytesRead1);
+                uint fH = Converter.ToUInt32(bytes, offs, ref bytesRead1);
                 offs += bytesRead1;
                 if (fH == 0) {
                     // The size is kept so DeserializedSize can report it after the call.
@@ -875,74 +875,74 @@ namespace Torvano.Contracts.UserManagement {
                                     // State is set through the property, so a field read from the
                                     // wire is marked dirty. A decoded entity therefore writes this
                                     // field again when it is serialised.
-                                    state_Prop = Converter.ToInt32(bytes, offs, out numRead);
+                                    state_Prop = Converter.ToInt32(bytes, offs, ref numRead);
                                     break;
                                 case 4:
-                                    state_Prop = (int)Converter.ToUInt32(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToUInt32(bytes, offs, ref numRead);
                                     break;
                                 case 5:
-                                    state_Prop = (int)Converter.ToInt64(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToInt64(bytes, offs, ref numRead);
                                     break;
                                 case 6:
-                                    state_Prop = (int)Converter.ToUInt64(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToUInt64(bytes, offs, ref numRead);
                                     break;
                                 case 7:
-                                    state_Prop = (int)Converter.ToInt16(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToInt16(bytes, offs, ref numRead);
                                     break;
                                 case 8:
-                                    state_Prop = (int)Converter.ToUInt16(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToUInt16(bytes, offs, ref numRead);
                                     break;
                                 case 9:
-                                    state_Prop = (int)Converter.ToByte(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToByte(bytes, offs, ref numRead);
                                     break;
                                 case 12:
                                     // A double is truncated toward zero when cast to int, so 2.9
                                     // becomes 2.
-                                    state_Prop = (int)Converter.ToDouble(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToDouble(bytes, offs, ref numRead);
                                     break;
                                 case 13:
                                     // Scaled forms hold an integer times a power of ten. The
                                     // division is done in decimal, and the cast truncates, so
                                     // 12345 / 100 gives 123.
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)100);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100);
                                     break;
                                 case 14:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)1000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000);
                                     break;
                                 case 15:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)10000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000);
                                     break;
                                 case 16:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)100000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100000);
                                     break;
                                 case 17:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)1000000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000000);
                                     break;
                                 case 18:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)10000000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000000);
                                     break;
                                 case 19:
                                     // A single is truncated toward zero when cast to int, like the
                                     // double case.
-                                    state_Prop = (int)Converter.ToSingle(bytes, offs, out numRead);
+                                    state_Prop = (int)Converter.ToSingle(bytes, offs, ref numRead);
                                     break;
                                 case 20:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)100);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100);
                                     break;
                                 case 21:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)1000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000);
                                     break;
                                 case 22:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)10000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000);
                                     break;
                                 case 23:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)100000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100000);
                                     break;
                                 case 24:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)1000000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000000);
                                     break;
                                 case 25:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, out numRead) / (decimal)10000000);
+                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000000);
                                     break;
                                 default:
                                     // A type code in this header range with no conversion sets
@@ -960,7 +960,7 @@ namespace Torvano.Contracts.UserManagement {
                             int textIdNumRead = 0;
                             // Strings are stored as a byte count followed by that many UTF-8
                             // bytes.
-                            int textIdByteSize = Converter.ToInt32(bytes, offs, out textIdNumRead);
+                            int textIdByteSize = Converter.ToInt32(bytes, offs, ref textIdNumRead);
                             // CheckLength throws before decoding when the count is negative or
                             // runs past the end of the buffer, so a bad count cannot read outside
                             // the array.
@@ -978,21 +978,21 @@ namespace Torvano.Contracts.UserManagement {
                         }
                     case 129: {
                             int dbErrorNumNumRead = 0;
-                            int dbErrorNumByteSize = Converter.ToInt32(bytes, offs, out dbErrorNumNumRead);
+                            int dbErrorNumByteSize = Converter.ToInt32(bytes, offs, ref dbErrorNumNumRead);
                             dbErrorNum_Prop = System.Text.Encoding.UTF8.GetString(bytes, offs + dbErrorNumNumRead, CheckLength(dbErrorNumByteSize, bytes, offs + dbErrorNumNumRead));
                             offs += dbErrorNumByteSize + dbErrorNumNumRead;
                             break;
                         }
                     case 161: {
                             int sesionPassNumRead = 0;
-                            int sesionPassByteSize = Converter.ToInt32(bytes, offs, out sesionPassNumRead);
+                            int sesionPassByteSize = Converter.ToInt32(bytes, offs, ref sesionPassNumRead);
                             sesionPass_Prop = System.Text.Encoding.UTF8.GetString(bytes, offs + sesionPassNumRead, CheckLength(sesionPassByteSize, bytes, offs + sesionPassNumRead));
                             offs += sesionPassByteSize + sesionPassNumRead;
                             break;
                         }
                     case 193: {
                             int ticketIdNumRead = 0;
-                            int ticketIdByteSize = Converter.ToInt32(bytes, offs, out ticketIdNumRead);
+                            int ticketIdByteSize = Converter.ToInt32(bytes, offs, ref ticketIdNumRead);
                             ticketId_Prop = System.Text.Encoding.UTF8.GetString(bytes, offs + ticketIdNumRead, CheckLength(ticketIdByteSize, bytes, offs + ticketIdNumRead));
                             offs += ticketIdByteSize + ticketIdNumRead;
                             break;
@@ -1009,7 +1009,7 @@ namespace Torvano.Contracts.UserManagement {
                                 Int32 CommissionsNumOfItemsRead = 0;
                                 // The item count comes next, and then each item in that item's own
                                 // encoding.
-                                CommissionsNumOfItems = Converter.ToInt32(bytes, offs, out CommissionsNumOfItemsRead);
+                                CommissionsNumOfItems = Converter.ToInt32(bytes, offs, ref CommissionsNumOfItemsRead);
                                 offs += CommissionsNumOfItemsRead;
                                 // CheckLength caps the starting capacity at the bytes left, so a
                                 // large or negative count throws instead of reserving a huge list.
@@ -1039,7 +1039,7 @@ namespace Torvano.Contracts.UserManagement {
 
                                 Int32 RestrictionsNumOfItems = 0;
                                 Int32 RestrictionsNumOfItemsRead = 0;
-                                RestrictionsNumOfItems = Converter.ToInt32(bytes, offs, out RestrictionsNumOfItemsRead);
+                                RestrictionsNumOfItems = Converter.ToInt32(bytes, offs, ref RestrictionsNumOfItemsRead);
                                 offs += RestrictionsNumOfItemsRead;
                                 List<memStruct_UserRestriction> RestrictionsRetVal = new List<memStruct_UserRestriction>(CheckLength(RestrictionsNumOfItems, bytes, offs));
                                 for (Int32 i = 0; i < RestrictionsNumOfItems; i++) {
@@ -1061,7 +1061,7 @@ namespace Torvano.Contracts.UserManagement {
 
                                 Int32 CapabilitiesNumOfItems = 0;
                                 Int32 CapabilitiesNumOfItemsRead = 0;
-                                CapabilitiesNumOfItems = Converter.ToInt32(bytes, offs, out CapabilitiesNumOfItemsRead);
+                                CapabilitiesNumOfItems = Converter.ToInt32(bytes, offs, ref CapabilitiesNumOfItemsRead);
                                 offs += CapabilitiesNumOfItemsRead;
                                 List<memStruct_Capability> CapabilitiesRetVal = new List<memStruct_Capability>(CheckLength(CapabilitiesNumOfItems, bytes, offs));
                                 for (Int32 i = 0; i < CapabilitiesNumOfItems; i++) {
@@ -1083,7 +1083,7 @@ namespace Torvano.Contracts.UserManagement {
 
                                 Int32 ExchangessNumOfItems = 0;
                                 Int32 ExchangessNumOfItemsRead = 0;
-                                ExchangessNumOfItems = Converter.ToInt32(bytes, offs, out ExchangessNumOfItemsRead);
+                                ExchangessNumOfItems = Converter.ToInt32(bytes, offs, ref ExchangessNumOfItemsRead);
                                 offs += ExchangessNumOfItemsRead;
                                 List<memStruct_ExchangeCapability> ExchangessRetVal = new List<memStruct_ExchangeCapability>(CheckLength(ExchangessNumOfItems, bytes, offs));
                                 for (Int32 i = 0; i < ExchangessNumOfItems; i++) {
@@ -1105,7 +1105,7 @@ namespace Torvano.Contracts.UserManagement {
 
                                 Int32 UserAccountsNumOfItems = 0;
                                 Int32 UserAccountsNumOfItemsRead = 0;
-                                UserAccountsNumOfItems = Converter.ToInt32(bytes, offs, out UserAccountsNumOfItemsRead);
+                                UserAccountsNumOfItems = Converter.ToInt32(bytes, offs, ref UserAccountsNumOfItemsRead);
                                 offs += UserAccountsNumOfItemsRead;
                                 List<memStruct_UserAccount> UserAccountsRetVal = new List<memStruct_UserAccount>(CheckLength(UserAccountsNumOfItems, bytes, offs));
                                 for (Int32 i = 0; i < UserAccountsNumOfItems; i++) {
@@ -1124,7 +1124,7 @@ namespace Torvano.Contracts.UserManagement {
                             int lastLoginNumRead = 0;
                             // A date is stored as the Int64 from DateTime.ToBinary, so its Kind
                             // round-trips with the value.
-                            lastLogin_Prop = DateTime.FromBinary(Converter.ToInt64(bytes, offs, out lastLoginNumRead));
+                            lastLogin_Prop = DateTime.FromBinary(Converter.ToInt64(bytes, offs, ref lastLoginNumRead));
                             offs += lastLoginNumRead;
                             break;
                         }
@@ -1135,7 +1135,7 @@ namespace Torvano.Contracts.UserManagement {
 
                                 Int32 UserBranchesNumOfItems = 0;
                                 Int32 UserBranchesNumOfItemsRead = 0;
-                                UserBranchesNumOfItems = Converter.ToInt32(bytes, offs, out UserBranchesNumOfItemsRead);
+                                UserBranchesNumOfItems = Converter.ToInt32(bytes, offs, ref UserBranchesNumOfItemsRead);
                                 offs += UserBranchesNumOfItemsRead;
                                 List<memStruct_UserBranch> UserBranchesRetVal = new List<memStruct_UserBranch>(CheckLength(UserBranchesNumOfItems, bytes, offs));
                                 for (Int32 i = 0; i < UserBranchesNumOfItems; i++) {
@@ -1157,7 +1157,7 @@ namespace Torvano.Contracts.UserManagement {
 
                                 Int32 UserAttributesNumOfItems = 0;
                                 Int32 UserAttributesNumOfItemsRead = 0;
-                                UserAttributesNumOfItems = Converter.ToInt32(bytes, offs, out UserAttributesNumOfItemsRead);
+                                UserAttributesNumOfItems = Converter.ToInt32(bytes, offs, ref UserAttributesNumOfItemsRead);
                                 offs += UserAttributesNumOfItemsRead;
                                 List<memStruct_UserAttribute> UserAttributesRetVal = new List<memStruct_UserAttribute>(CheckLength(UserAttributesNumOfItems, bytes, offs));
                                 for (Int32 i = 0; i < UserAttributesNumOfItems; i++) {

@@ -4,7 +4,7 @@ namespace Torvano.Contracts.UserManagement
     using System;
     using System.Collections.Generic;
 
-    [StrongTypeEntityAttribute(DataEntityType.memStruct_UserBranch)]
+    [StrongTypeEntityAttribute((int)DataEntityType.memStruct_UserBranch_Type)]
     public class memStruct_UserBranch : IDataEntity, IMergeable, ICloneable
     {
         #region Hash constant
@@ -273,16 +273,16 @@ namespace Torvano.Contracts.UserManagement
         public int FromBytes(byte[] bytes, int offs)
         {
             int offset = offs;
-            int l;
+            int l = 0;
             // The leading type id is read only to step past it. It is not compared with
             // ENTITY_TYPE.
-            Converter.ToUInt32(bytes, offs, out l);
+            Converter.ToUInt32(bytes, offs, ref l);
             offs += l;
 
             while (true)
             {
-                int l2;
-                uint fieldWithId = Converter.ToUInt32(bytes, offs, out l2);
+                int l2 = 0;
+                uint fieldWithId = Converter.ToUInt32(bytes, offs, ref l2);
                 offs += l2;
 
                 if (fieldWithId == 0)
@@ -322,76 +322,76 @@ namespace Torvano.Contracts.UserManagement
                     int l3 = 0;
                     switch (fieldId)
                     {
-                    case 3: Branch_Prop = Converter.ToInt32(bytes, offs, out l3); break;
-                    case 4: Branch_Prop = (int)Converter.ToUInt32(bytes, offs, out l3); break;
-                    case 5: Branch_Prop = (int)Converter.ToInt64(bytes, offs, out l3); break;
-                    case 6: Branch_Prop = (int)Converter.ToUInt64(bytes, offs, out l3); break;
-                    case 7: Branch_Prop = (int)Converter.ToInt16(bytes, offs, out l3); break;
-                    case 8: Branch_Prop = (int)Converter.ToUInt16(bytes, offs, out l3); break;
-                    case 9: Branch_Prop = (int)Converter.ToByte(bytes, offs, out l3); break;
-                    case 12: Branch_Prop = (int)Converter.ToDouble(bytes, offs, out l3); break;
+                    case 3: Branch_Prop = Converter.ToInt32(bytes, offs, ref l3); break;
+                    case 4: Branch_Prop = (int)Converter.ToUInt32(bytes, offs, ref l3); break;
+                    case 5: Branch_Prop = (int)Converter.ToInt64(bytes, offs, ref l3); break;
+                    case 6: Branch_Prop = (int)Converter.ToUInt64(bytes, offs, ref l3); break;
+                    case 7: Branch_Prop = (int)Converter.ToInt16(bytes, offs, ref l3); break;
+                    case 8: Branch_Prop = (int)Converter.ToUInt16(bytes, offs, ref l3); break;
+                    case 9: Branch_Prop = (int)Converter.ToByte(bytes, offs, ref l3); break;
+                    case 12: Branch_Prop = (int)Converter.ToDouble(bytes, offs, ref l3); break;
                     // Scaled codes store a long divided by a power of ten. The cast to int
                     // truncates toward zero, so 12345 with code 15 gives 12.345 and then 12. Codes
                     // 20 to 25 repeat the scales of 13 to 18.
                     case 13:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (10M));
                         break;
                     case 14:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (100M));
                         break;
                     case 15:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (1000M));
                         break;
                     case 16:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (10000M));
                         break;
                     case 17:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (100000M));
                         break;
                     case 18:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (1000000M));
                         break;
-                    case 19: Branch_Prop = (int)Converter.ToSingle(bytes, offs, out l3); break;
+                    case 19: Branch_Prop = (int)Converter.ToSingle(bytes, offs, ref l3); break;
                     case 20:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (10M));
                         break;
                     case 21:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (100M));
                         break;
                     case 22:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (1000M));
                         break;
                     case 23:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (10000M));
                         break;
                     case 24:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (100000M));
                         break;
                     case 25:
                         Branch_Prop =
-                            (int)(Converter.ToInt64(bytes, offs, out l3) /
+                            (int)(Converter.ToInt64(bytes, offs, ref l3) /
                             (1000000M));
                         break;
                     // A listed tag with an unhandled code sets Branch to 0. l3 stays 0, so offs
