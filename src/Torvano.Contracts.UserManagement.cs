@@ -643,11 +643,11 @@ namespace Torvano.Contracts.UserManagement
 
         /// <summary>
         /// Names are matched ignoring case. Keys and unknown names report false. A null name throws
-        /// on ToLower.
+        /// on ToLowerInvariant.
         /// </summary>
         public bool IsDirty(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": return (m_DirtyBits[0] & 1) == 0 ? false : true;
                 case "telcodeid": return (m_DirtyBits[0] & 2) == 0 ? false : true;
@@ -657,7 +657,7 @@ namespace Torvano.Contracts.UserManagement
 
         public void ClearDirty(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": Name_ClearDirty(); break;
                 case "telcodeid": TelCodeID_ClearDirty(); break;
@@ -669,7 +669,7 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public object GetValue(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": return Name;
                 case "telcodeid": return TelCodeID;
@@ -681,7 +681,7 @@ namespace Torvano.Contracts.UserManagement
 
         public bool ContainsField(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": return true;
                 case "telcodeid": return true;
@@ -696,7 +696,7 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public bool FieldInitialized(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": return Name != null;
                 case "telcodeid": return TelCodeID != null;
@@ -718,7 +718,7 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public int Compare(IDataEntity entity, string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": return String.Compare(Name, ((memStruct_UserAccount)entity).Name);
                 case "telcodeid": return String.Compare(TelCodeID, ((memStruct_UserAccount)entity).TelCodeID);
@@ -734,7 +734,7 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public void SetValue(string fieldName, object value)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": Name_Set((string)value); break;
                 case "telcodeid": TelCodeID_Set((string)value); break;
@@ -745,7 +745,7 @@ namespace Torvano.Contracts.UserManagement
 
         public Type FieldType(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": return typeof(string);
                 case "telcodeid": return typeof(string);
@@ -763,7 +763,7 @@ namespace Torvano.Contracts.UserManagement
             if (value == null)
                 return false;
 
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
                 case "name": return Name_EqualsObj(value);
                 case "telcodeid": return TelCodeID_EqualsObj(value);

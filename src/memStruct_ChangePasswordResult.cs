@@ -700,8 +700,8 @@ namespace Torvano.Contracts.UserManagement
 		
 		public bool IsDirty(string fieldName)
         {
-            // Field names are matched case-insensitively through ToLower; a null name throws.
-            switch (fieldName.ToLower())
+            // Field names are matched case-insensitively through ToLowerInvariant; a null name throws.
+            switch (fieldName.ToLowerInvariant())
             {
 									case "state":
 					return state_IsDirty();
@@ -716,7 +716,7 @@ namespace Torvano.Contracts.UserManagement
 
 		public void ClearDirty(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
 									case "state":
 						state_ClearDirty();
@@ -732,7 +732,7 @@ namespace Torvano.Contracts.UserManagement
 		
 		public object GetValue(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
 				  					case "state":
 						return state;
@@ -750,7 +750,7 @@ namespace Torvano.Contracts.UserManagement
 
 		public bool ContainsField(string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
 				  					case "state":
 					return true;
@@ -771,7 +771,7 @@ namespace Torvano.Contracts.UserManagement
 				/// </summary>
 				public bool FieldInitialized(string fieldName)
         {
-			switch(fieldName.ToLower())
+			switch(fieldName.ToLowerInvariant())
 			{		
 																																	case "state":
 						return true;
@@ -799,7 +799,7 @@ namespace Torvano.Contracts.UserManagement
 
         public int Compare(IDataEntity entity, string fieldName)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
 					                case "state":
 					// Subtraction can overflow for state values far apart, which flips the sign of
@@ -818,7 +818,7 @@ namespace Torvano.Contracts.UserManagement
 
 		public void SetValue(string fieldName, object value)
         {
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
 					                case "state":
 						// The casts unbox exactly, so a boxed long or a null for state or
@@ -839,7 +839,7 @@ namespace Torvano.Contracts.UserManagement
 		
 		public Type FieldType(string fieldName)
         {
-			switch (fieldName.ToLower())
+			switch (fieldName.ToLowerInvariant())
             {
 					                case "state":
 						return typeof(int);
@@ -860,7 +860,7 @@ namespace Torvano.Contracts.UserManagement
 			if (value == null)
 				return false;
 			
-            switch (fieldName.ToLower())
+            switch (fieldName.ToLowerInvariant())
             {
 
 									case "state":

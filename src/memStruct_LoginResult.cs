@@ -1281,9 +1281,9 @@ namespace Torvano.Contracts.UserManagement {
         }
 
         public bool IsDirty(string fieldName) {
-            // Field names are matched without regard to case through ToLower, which uses the
+            // Field names are matched without regard to case through ToLowerInvariant, whatever the
             // current culture. A null name throws.
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     return (m_DirtyBits[0] & 1) != 0;
                 case "textid":
@@ -1307,7 +1307,7 @@ namespace Torvano.Contracts.UserManagement {
         /// Clears only the named scalar field's bit. Unknown names are ignored.
         /// </summary>
         public void ClearDirty(string fieldName) {
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     state_ClearDirty();
                     break;
@@ -1337,7 +1337,7 @@ namespace Torvano.Contracts.UserManagement {
         /// Returns null for unknown names and for list fields, since only scalar fields are listed.
         /// </summary>
         public object GetValue(string fieldName) {
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     return state;
                 case "textid":
@@ -1358,7 +1358,7 @@ namespace Torvano.Contracts.UserManagement {
         }
 
         public bool ContainsField(string fieldName) {
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     return true;
                 case "textid":
@@ -1385,7 +1385,7 @@ namespace Torvano.Contracts.UserManagement {
         /// <param name="fieldName"></param>
         /// <returns></returns>
         public bool FieldInitialized(string fieldName) {
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     return true;
                 case "textid":
@@ -1417,7 +1417,7 @@ namespace Torvano.Contracts.UserManagement {
         public int Compare(IDataEntity entity, string fieldName) {
             // Casts the other entity to this type, so any other type throws. Unknown names compare
             // as equal.
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     // Uses plain int subtraction, so only the sign of the result matters.
                     return state - ((memStruct_LoginResult)entity).state;
@@ -1444,7 +1444,7 @@ namespace Torvano.Contracts.UserManagement {
         /// throws. Unknown names do nothing. The setter marks the field dirty.
         /// </summary>
         public void SetValue(string fieldName, object value) {
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     state_Set((int)value);
                     break;
@@ -1471,7 +1471,7 @@ namespace Torvano.Contracts.UserManagement {
         }
 
         public Type FieldType(string fieldName) {
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     return typeof(int);
                 case "textid":
@@ -1503,7 +1503,7 @@ namespace Torvano.Contracts.UserManagement {
             if (value == null) {
                 return false;
             }
-            switch (fieldName.ToLower()) {
+            switch (fieldName.ToLowerInvariant()) {
                 case "state":
                     return state_EqualsObj(value);
                 case "textid":

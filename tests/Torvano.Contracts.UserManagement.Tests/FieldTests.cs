@@ -51,6 +51,29 @@ namespace Torvano.Contracts.UserManagement.Tests
         }
 
         [Fact]
+        public void DeclaredNamesWithCapitalIMatchUnderTurkishCulture()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                var result = new memStruct_ChangePasswordResult();
+                result.SetValue("textId", "expired");
+                Assert.Equal("expired", result.GetValue("textId"));
+                var login = new memStruct_LoginResult();
+                login.SetValue("ticketId", "T-42");
+                Assert.Equal("T-42", login.GetValue("ticketId"));
+                var account = new memStruct_UserAccount(12, 3456);
+                account.SetValue("TelCodeID", "+972");
+                Assert.Equal("+972", account.GetValue("TelCodeID"));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void GetFiltersByTypeNumberAndCastThrowsOnAnotherClass()
         {
             var first = new memStruct_UserBranch(1);
