@@ -80,52 +80,52 @@ namespace Torvano.Contracts.UserManagement {
             // FromBytes reads the number itself.
             int typeId = Converter.ToInt32(bytes, offs, ref shift);
             switch (typeId) {
-                case 1: {
+                case memStruct_Capability.ENTITY_TYPE: {
                     var newInstance = new memStruct_Capability();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 2: {
+                case memStruct_ChangePasswordResult.ENTITY_TYPE: {
                     var newInstance = new memStruct_ChangePasswordResult();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 3: {
+                case memStruct_Commission.ENTITY_TYPE: {
                     var newInstance = new memStruct_Commission();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 7: {
+                case memStruct_ExchangeCapability.ENTITY_TYPE: {
                     var newInstance = new memStruct_ExchangeCapability();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 4: {
+                case memStruct_LoginResult.ENTITY_TYPE: {
                     var newInstance = new memStruct_LoginResult();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 8: {
+                case memStruct_UserAccount.ENTITY_TYPE: {
                     var newInstance = new memStruct_UserAccount();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 10: {
+                case memStruct_UserAttribute.ENTITY_TYPE: {
                     var newInstance = new memStruct_UserAttribute();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 9: {
+                case memStruct_UserBranch.ENTITY_TYPE: {
                     var newInstance = new memStruct_UserBranch();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 5: {
+                case memStruct_UserRestriction.ENTITY_TYPE: {
                     var newInstance = new memStruct_UserRestriction();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
                 }
-                case 6: {
+                case Test.ENTITY_TYPE: {
                     var newInstance = new Test();
                     byteSize = newInstance.FromBytes(bytes, offs);
                     return newInstance;
@@ -222,16 +222,16 @@ namespace Torvano.Contracts.UserManagement {
             // Dispatches on TypeId rather than calling the interface method; an unlisted type
             // number throws TypeNotDefined.
             switch(entity.TypeId) {
-                 case 1: return ((memStruct_Capability) entity).ToBytes();
-                 case 2: return ((memStruct_ChangePasswordResult) entity).ToBytes();
-                 case 3: return ((memStruct_Commission) entity).ToBytes();
-                 case 7: return ((memStruct_ExchangeCapability) entity).ToBytes();
-                 case 4: return ((memStruct_LoginResult) entity).ToBytes();
-                 case 8: return ((memStruct_UserAccount) entity).ToBytes();
-                 case 10: return ((memStruct_UserAttribute) entity).ToBytes();
-                 case 9: return ((memStruct_UserBranch) entity).ToBytes();
-                 case 5: return ((memStruct_UserRestriction) entity).ToBytes();
-                 case 6: return ((Test) entity).ToBytes();
+                 case memStruct_Capability.ENTITY_TYPE: return ((memStruct_Capability) entity).ToBytes();
+                 case memStruct_ChangePasswordResult.ENTITY_TYPE: return ((memStruct_ChangePasswordResult) entity).ToBytes();
+                 case memStruct_Commission.ENTITY_TYPE: return ((memStruct_Commission) entity).ToBytes();
+                 case memStruct_ExchangeCapability.ENTITY_TYPE: return ((memStruct_ExchangeCapability) entity).ToBytes();
+                 case memStruct_LoginResult.ENTITY_TYPE: return ((memStruct_LoginResult) entity).ToBytes();
+                 case memStruct_UserAccount.ENTITY_TYPE: return ((memStruct_UserAccount) entity).ToBytes();
+                 case memStruct_UserAttribute.ENTITY_TYPE: return ((memStruct_UserAttribute) entity).ToBytes();
+                 case memStruct_UserBranch.ENTITY_TYPE: return ((memStruct_UserBranch) entity).ToBytes();
+                 case memStruct_UserRestriction.ENTITY_TYPE: return ((memStruct_UserRestriction) entity).ToBytes();
+                 case Test.ENTITY_TYPE: return ((Test) entity).ToBytes();
 
                 default:
                     throw new TypeNotDefined("TypeId " + entity.TypeId + " is not defined",
@@ -242,16 +242,16 @@ namespace Torvano.Contracts.UserManagement {
         public IDataEntity CreateInstance(int typeId)
         {
             switch(typeId) {
-                 case 1: return new memStruct_Capability();
-                 case 2: return new memStruct_ChangePasswordResult();
-                 case 3: return new memStruct_Commission();
-                 case 7: return new memStruct_ExchangeCapability();
-                 case 4: return new memStruct_LoginResult();
-                 case 8: return new memStruct_UserAccount();
-                 case 10: return new memStruct_UserAttribute();
-                 case 9: return new memStruct_UserBranch();
-                 case 5: return new memStruct_UserRestriction();
-                 case 6: return new Test();
+                 case memStruct_Capability.ENTITY_TYPE: return new memStruct_Capability();
+                 case memStruct_ChangePasswordResult.ENTITY_TYPE: return new memStruct_ChangePasswordResult();
+                 case memStruct_Commission.ENTITY_TYPE: return new memStruct_Commission();
+                 case memStruct_ExchangeCapability.ENTITY_TYPE: return new memStruct_ExchangeCapability();
+                 case memStruct_LoginResult.ENTITY_TYPE: return new memStruct_LoginResult();
+                 case memStruct_UserAccount.ENTITY_TYPE: return new memStruct_UserAccount();
+                 case memStruct_UserAttribute.ENTITY_TYPE: return new memStruct_UserAttribute();
+                 case memStruct_UserBranch.ENTITY_TYPE: return new memStruct_UserBranch();
+                 case memStruct_UserRestriction.ENTITY_TYPE: return new memStruct_UserRestriction();
+                 case Test.ENTITY_TYPE: return new Test();
 
                 default:
                     throw new TypeNotDefined("TypeId " + typeId + " is not defined",
@@ -304,7 +304,7 @@ namespace Torvano.Contracts.UserManagement {
     public class memStruct_Capability_DirtyBits: IDataEntityDirtyBits, IDirtyMergeable, ICloneable {
         #region "Constants & Fields"
 
-        public const int ENTITY_TYPE = 1;
+        public const int ENTITY_TYPE = memStruct_Capability.ENTITY_TYPE;
         string m_Key;
         internal byte[] m_DirtyBits = new byte[1];
         #endregion
@@ -364,7 +364,7 @@ namespace Torvano.Contracts.UserManagement {
     public class memStruct_ChangePasswordResult_DirtyBits: IDataEntityDirtyBits, IDirtyMergeable, ICloneable {
         #region "Constants & Fields"
 
-        public const int ENTITY_TYPE = 2;
+        public const int ENTITY_TYPE = memStruct_ChangePasswordResult.ENTITY_TYPE;
         string m_Key;
         internal byte[] m_DirtyBits = new byte[1];
         #endregion
@@ -418,7 +418,7 @@ namespace Torvano.Contracts.UserManagement {
     public class memStruct_Commission_DirtyBits: IDataEntityDirtyBits, IDirtyMergeable, ICloneable {
         #region "Constants & Fields"
 
-        public const int ENTITY_TYPE = 3;
+        public const int ENTITY_TYPE = memStruct_Commission.ENTITY_TYPE;
         string m_Key;
         internal byte[] m_DirtyBits = new byte[1];
         #endregion

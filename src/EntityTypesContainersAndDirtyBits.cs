@@ -43,8 +43,8 @@ namespace Torvano.Contracts.UserManagement
 
 	/// <summary>
 	/// Numeric ids for each record type. The values are not in declaration order and skip nothing
-	/// from 1 to 10. Each tracker's ENTITY_TYPE constant repeats one of these numbers, so a
-	/// renumbering here must be matched there.
+	/// from 1 to 10. Each record's ENTITY_TYPE constant repeats one of these numbers, and its
+	/// tracker and the converter take it from there, so a renumbering here must be matched there.
 	/// </summary>
 	public enum DataEntityType {
 		memStruct_Capability_Type =  1 ,
@@ -65,7 +65,7 @@ namespace Torvano.Contracts.UserManagement
 	/// stored as given with no null check.
 	/// </summary>
 	public class memStruct_ExchangeCapability_DirtyBits : IDataEntityDirtyBits {
-		public const int ENTITY_TYPE = 7;
+		public const int ENTITY_TYPE = memStruct_ExchangeCapability.ENTITY_TYPE;
 		private string m_Key;
 		/// <summary>
 		/// One byte covers this record's fields. Merge and Clone touch only index 0, so they must
@@ -130,7 +130,7 @@ namespace Torvano.Contracts.UserManagement
 	/// Change tracker for one login-outcome record, keyed by the string given at construction.
 	/// </summary>
 	public class memStruct_LoginResult_DirtyBits : IDataEntityDirtyBits {
-		public const int ENTITY_TYPE = 4;
+		public const int ENTITY_TYPE = memStruct_LoginResult.ENTITY_TYPE;
 		private string m_Key;
 		/// <summary>
 		/// Three bytes, so this record has more tracked fields than the others, which use one byte.
@@ -202,7 +202,7 @@ namespace Torvano.Contracts.UserManagement
 	/// Clone, like the other one-byte trackers.
 	/// </summary>
 	public class memStruct_UserAccount_DirtyBits : IDataEntityDirtyBits {
-		public const int ENTITY_TYPE = 8;
+		public const int ENTITY_TYPE = memStruct_UserAccount.ENTITY_TYPE;
 		private string m_Key;
 		internal byte[] m_DirtyBits = new byte[1];
 		public memStruct_UserAccount_DirtyBits(string key)
@@ -253,7 +253,7 @@ namespace Torvano.Contracts.UserManagement
 	/// Change tracker for one attribute record, with one byte of field bits.
 	/// </summary>
 	public class memStruct_UserAttribute_DirtyBits : IDataEntityDirtyBits {
-		public const int ENTITY_TYPE = 10;
+		public const int ENTITY_TYPE = memStruct_UserAttribute.ENTITY_TYPE;
 		private string m_Key;
 		internal byte[] m_DirtyBits = new byte[1];
 		public memStruct_UserAttribute_DirtyBits(string key)
@@ -304,7 +304,7 @@ namespace Torvano.Contracts.UserManagement
 	/// Change tracker for one branch record, with one byte of field bits.
 	/// </summary>
 	public class memStruct_UserBranch_DirtyBits : IDataEntityDirtyBits {
-		public const int ENTITY_TYPE = 9;
+		public const int ENTITY_TYPE = memStruct_UserBranch.ENTITY_TYPE;
 		private string m_Key;
 		internal byte[] m_DirtyBits = new byte[1];
 		public memStruct_UserBranch_DirtyBits(string key)
@@ -355,7 +355,7 @@ namespace Torvano.Contracts.UserManagement
 	/// Change tracker for one restriction record, with one byte of field bits.
 	/// </summary>
 	public class memStruct_UserRestriction_DirtyBits : IDataEntityDirtyBits {
-		public const int ENTITY_TYPE = 5;
+		public const int ENTITY_TYPE = memStruct_UserRestriction.ENTITY_TYPE;
 		private string m_Key;
 		internal byte[] m_DirtyBits = new byte[1];
 		public memStruct_UserRestriction_DirtyBits(string key)
@@ -406,7 +406,7 @@ namespace Torvano.Contracts.UserManagement
 	/// Change tracker for a Test record, with one byte of field bits, built like the others.
 	/// </summary>
 	public class Test_DirtyBits : IDataEntityDirtyBits {
-		public const int ENTITY_TYPE = 6;
+		public const int ENTITY_TYPE = Test.ENTITY_TYPE;
 		private string m_Key;
 		internal byte[] m_DirtyBits = new byte[1];
 		public Test_DirtyBits(string key)

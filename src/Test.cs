@@ -5,7 +5,7 @@ using Torvano.Shared.Serialization.Base;
 
 namespace Torvano.Contracts.UserManagement
 {
-    [StrongTypeEntity(6)]
+    [StrongTypeEntity(ENTITY_TYPE)]
     public class Test : IDataEntity, IMergeable, ICloneable
     {
         private const string ENTITY_HASH = "a2a7717f8395c477f5282c2cc312a13c";

@@ -4,7 +4,7 @@ namespace Torvano.Contracts.UserManagement {
     using System.Collections;
     using Torvano.Shared.Serialization.Base;
 
-    [StrongTypeEntity(1)]
+    [StrongTypeEntity(ENTITY_TYPE)]
     public class memStruct_Capability :
         IDataEntity,
         IMergeable,
@@ -161,8 +161,8 @@ namespace Torvano.Contracts.UserManagement {
                 if (m_DirtyBits[i] == 0) break;
                 if ((m_DirtyBits[i]&0x80) != 0) dirtySize++;
             }
-            //Protocol version
-            buffer.AddRange(Converter.GetBytes((uint)1));
+            //Type id
+            buffer.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
             buffer.AddRange(Converter.GetBytes((uint)35));
             buffer.AddRange(Converter.GetBytes(code));
             // A null list is replaced with an empty one so that a count of zero is written; this
@@ -188,7 +188,7 @@ namespace Torvano.Contracts.UserManagement {
         }
         
         /// <summary>
-        /// This variant writes an int 1, then the byte length of the body, then the dirty bytes and
+        /// This variant writes the type id as an int, then the byte length of the body, then the dirty bytes and
         /// the fields, with no closing zero tag. It is a different layout from ToBytes.
         /// </summary>
         public byte[] ToBytes1() {
@@ -197,7 +197,7 @@ namespace Torvano.Contracts.UserManagement {
                 if (m_DirtyBits[i] == 0) break;
                 if ((m_DirtyBits[i]&0x80)!=0) dsize++;
             }
-            List<byte> msg = new List<byte>(Converter.GetBytes((int)1));
+            List<byte> msg = new List<byte>(Converter.GetBytes(ENTITY_TYPE));
             List<byte> buffer = new List<byte>();
             for(int i=0; i<dsize; i++) {
                 buffer.Add(m_DirtyBits[i]);
@@ -229,12 +229,11 @@ namespace Torvano.Contracts.UserManagement {
         private int m_DeserializedSize = 0;
         public int FromBytes(byte[] bytes, int offs) {
             int ostart = offs;
-            int dsize = 0;
-            Converter.ToUInt32(bytes, offs, ref dsize);
-            // The first varint read here is skipped as a whole, so any dirty-bit prefix written by
-            // ToBytes1 is not applied; dirty state after reading comes only from the setters
-            // called below.
-            offs += dsize; //In this version dirtybits are ignored.
+            int typeIdSize = 0;
+            Converter.ToUInt32(bytes, offs, ref typeIdSize);
+            // The leading type id is read only to move past it; dirty state after reading comes
+            // only from the setters called below.
+            offs += typeIdSize;
             while (true) {
                 int size = 0;
                 uint head = Converter.ToUInt32(bytes, offs, ref size);

@@ -5,7 +5,7 @@ using Torvano.Shared.Serialization.Base;
 
 namespace Torvano.Contracts.UserManagement
 {
-    [StrongTypeEntity(2)]
+    [StrongTypeEntity(ENTITY_TYPE)]
 	public class memStruct_ChangePasswordResult : IDataEntity, IMergeable, ICloneable
     {
 		private const string ENTITY_HASH = "2c1f9d0efa037577579a28bb7a17b28a";

@@ -8,7 +8,7 @@ namespace Torvano.Contracts.UserManagement
     /// Entity type id 3 is the value that TypeId, Key, ToString and Get all rely on; every other
     /// member keeps it in step with ENTITY_TYPE.
     /// </summary>
-    [StrongTypeEntity(3)]
+    [StrongTypeEntity(ENTITY_TYPE)]
     public class memStruct_Commission : IDataEntity , IMergeable, ICloneable
     {
         /// <summary>
@@ -93,7 +93,7 @@ namespace Torvano.Contracts.UserManagement
         {
             // Example: with commisionType 7 the key is "3=7". GetDirtyBits passes this string to
             // the dirty-bits object.
-            get { return string.Format("{0}={1}", 3, commisionType); }
+            get { return string.Format("{0}={1}", ENTITY_TYPE, commisionType); }
         }
 
         public DataEntityType EntityType
@@ -717,13 +717,12 @@ namespace Torvano.Contracts.UserManagement
         }
 
         /// <summary>
-        /// Wire format: version, the key header 35 (field 1 &lt;&lt; 5 | code 3) followed by the
+        /// Wire format: type id, the key header 35 (field 1 &lt;&lt; 5 | code 3) followed by the
         /// Int32 key, then one header and value for each dirty field, ending with a single 0 byte.
         /// FromBytes stops at that 0 byte.
         /// </summary>
         public byte[] ToBytes()
         {
-        	uint Version = 3;
         	List<Byte> retVal = new List<Byte>();
         	// DirtyBitsFirstIndex is computed here but never used when writing this format.
         	int DirtyBitsFirstIndex = 1;
@@ -735,9 +734,9 @@ namespace Torvano.Contracts.UserManagement
     	            DirtyBitsFirstIndex += 1;
             }
         	
-        	// The version is written first. FromBytes reads it only to learn how many bytes to
+        	// The type id is written first. FromBytes reads it only to learn how many bytes to
         	// skip.
-        	retVal.AddRange(Converter.GetBytes(Version));
+        	retVal.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
         	retVal.AddRange(Converter.GetBytes(35u));
         	retVal.AddRange(Converter.GetBytes(commisionType));
             // Bit 7 is masked out so that a byte carrying only the continuation flag writes no
@@ -806,12 +805,11 @@ namespace Torvano.Contracts.UserManagement
         }
 
         /// <summary>
-        /// Another layout: version, then an Int32 length, then the dirty bytes, key header, key and
+        /// Another layout: type id, then an Int32 length, then the dirty bytes, key header, key and
         /// dirty fields. It has no 0 terminator, so FromBytes cannot read this output directly.
         /// </summary>
         public byte[] ToBytes1()
         {
-        	int Version = 3;
         	int DirtyBitsFirstIndex = 1;
             for (int i = 0; i < 1; i++)
             {
@@ -820,7 +818,7 @@ namespace Torvano.Contracts.UserManagement
     	        if ((m_DirtyBits[i] & 1 << 7) != 0)
     	            DirtyBitsFirstIndex += 1;
             }
-        	List<Byte> entityField = new List<Byte>(Converter.GetBytes(Version));
+        	List<Byte> entityField = new List<Byte>(Converter.GetBytes(ENTITY_TYPE));
         	List<Byte> fullMessage = new List<Byte>();
         	// Copies only as many dirty bytes as the bit 7 continuation flags call for. With one
         	// byte and bit 7 clear, that is exactly one byte.
@@ -875,7 +873,7 @@ namespace Torvano.Contracts.UserManagement
                 }
             }
             
-            // The length covers everything after it: dirty bytes, key and fields. The version
+            // The length covers everything after it: dirty bytes, key and fields. The type id
             // bytes are not counted.
             entityField.AddRange(Converter.GetBytes(fullMessage.Count));
             entityField.AddRange(fullMessage);
@@ -896,11 +894,11 @@ namespace Torvano.Contracts.UserManagement
         public int FromBytes(byte[] bytes, int offs)
         {
             int startFrom = offs;
-            int version = 0;
-            // Only the byte length of the version is used to move offs. The version value itself
+            int typeIdSize = 0;
+            // Only the byte length of the type id is used to move offs. The type id value itself
             // is discarded.
-            Converter.ToUInt32(bytes, offs, ref version);
-            offs += version;
+            Converter.ToUInt32(bytes, offs, ref typeIdSize);
+            offs += typeIdSize;
                 
             while (true)
             {

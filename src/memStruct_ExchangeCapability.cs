@@ -26,7 +26,7 @@ namespace Torvano.Contracts.UserManagement
 		/// Key joins the type id and both key fields, e.g. code "X" with isDelayed true gives
 		/// "7=X+True". Two records with equal keys name the same access type.
 		/// </summary>
-		public string Key { get { return string.Format("{0}={1}+{2}",7, code, isDelayed); }}
+		public string Key { get { return string.Format("{0}={1}+{2}",ENTITY_TYPE, code, isDelayed); }}
 		public DataEntityType EntityType { get { return DataEntityType.memStruct_ExchangeCapability_Type; } }
 		public string Friendly { get { return (""); } }
 		/// <summary>

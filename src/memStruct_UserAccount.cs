@@ -229,7 +229,7 @@ namespace Torvano.Contracts.UserManagement
 
             List<byte> listToReturn = new List<byte>();
 
-            listToReturn.AddRange(Converter.GetBytes(8u)); //Item Type
+            listToReturn.AddRange(Converter.GetBytes((uint)ENTITY_TYPE)); //Item Type
 
             listToReturn.AddRange(Converter.GetBytes(99u));//Type ID - data follows
             listToReturn.AddRange(Converter.GetBytes(Branch));
@@ -279,7 +279,7 @@ namespace Torvano.Contracts.UserManagement
                     numDirtyBytes++;
             }
 
-            List<byte> listToReturn = new List<byte>(Converter.GetBytes(8)); //Item Type
+            List<byte> listToReturn = new List<byte>(Converter.GetBytes(ENTITY_TYPE)); //Item Type
 
 
             List<byte> dirtyBytes = new List<byte>();
@@ -896,7 +896,7 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public IMergeable Merge(IMergeable mergeable)
         {
-            if (8 != ((IDataEntity)mergeable).TypeId)
+            if (ENTITY_TYPE != ((IDataEntity)mergeable).TypeId)
                 throw new ArgumentException(string.Concat("TypeId (8) doesn's match merging TypeId (",((IDataEntity)mergeable).TypeId,")"));
 
             memStruct_UserAccount entity = (memStruct_UserAccount)mergeable;

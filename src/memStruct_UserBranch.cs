@@ -4,7 +4,7 @@ namespace Torvano.Contracts.UserManagement
     using System;
     using System.Collections.Generic;
 
-    [StrongTypeEntityAttribute((int)DataEntityType.memStruct_UserBranch_Type)]
+    [StrongTypeEntityAttribute(ENTITY_TYPE)]
     public class memStruct_UserBranch : IDataEntity, IMergeable, ICloneable
     {
         #region Hash constant
@@ -674,7 +674,7 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public IMergeable Merge(IMergeable mergeable)
         {
-            if (9 != ((IDataEntity)mergeable).TypeId) { throw new ArgumentException(@"TypeId (" + 9 + ") doesn's match merging TypeId (" + ((IDataEntity)mergeable).TypeId +")"); }
+            if (ENTITY_TYPE != ((IDataEntity)mergeable).TypeId) { throw new ArgumentException(@"TypeId (" + ENTITY_TYPE + ") doesn's match merging TypeId (" + ((IDataEntity)mergeable).TypeId +")"); }
             memStruct_UserBranch entity = (memStruct_UserBranch) mergeable;
             
             m_DirtyBits[0] |= entity.m_DirtyBits[0];
