@@ -187,8 +187,8 @@ namespace Torvano.Contracts.UserManagement {
             while (offs < bytes.Length)
             {
 
-                int bytesReaded = 0;
-                IDataEntity entity = FromBytes(bytes, offs, ref bytesReaded);
+                int bytesRead = 0;
+                IDataEntity entity = FromBytes(bytes, offs, ref bytesRead);
                 if (entity != null) {
                     if (hash.ContainsKey(entity.Key)) {
                         // Every entity type placed in a packed list must implement ICloneable, or
@@ -201,7 +201,7 @@ namespace Torvano.Contracts.UserManagement {
                     }
                 }
                 // If a record reports 0 bytes read, offs does not move and this loop does not end.
-                offs += bytesReaded;
+                offs += bytesRead;
             }
             return aList.ToArray();
         }

@@ -149,16 +149,16 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public byte[] ToBytes1()
         {
-            int dirtyBytesLengthh = 1;
+            int dirtyBytesLength = 1;
             for (int i = 0; i < 1; i++) {
              // With a one-byte mask the loop runs once; a mask byte with bit 128 set asks for one
              // more mask byte to be copied.
              if (this.m_DirtyBits[i] == 0) break;
-             if (((this.m_DirtyBits[i] & (int)128) != 0)) dirtyBytesLengthh++;
+             if (((this.m_DirtyBits[i] & (int)128) != 0)) dirtyBytesLength++;
             }
             var bytes = new System.Collections.Generic.List<byte>(Converter.GetBytes(ENTITY_TYPE));
             var msgBytes = new System.Collections.Generic.List<byte>();
-            for(int i = 0; i < dirtyBytesLengthh; i++) {
+            for(int i = 0; i < dirtyBytesLength; i++) {
                    msgBytes.Add(this.m_DirtyBits[i]);
             }
             // dirty bits 

@@ -245,10 +245,9 @@ namespace Torvano.Contracts.UserManagement {
                     m_DeserializedSize = offs - ostart;
                     return m_DeserializedSize;
                 }
-                //  Skip Encounter
-                bool SkipEncounter = false;
-                //Calculate field id and wire-type
-                uint field = head & 0x1f;
+                bool skipField = false;
+                //Calculate the wire type
+                uint typeCode = head & 0x1f;
                 // Tags 35 to 57 all map to code, whatever their wire type, so a sender that used
                 // another numeric type can still be read; the value is cast or scaled down to int.
                 switch(head) { 
@@ -263,7 +262,7 @@ namespace Torvano.Contracts.UserManagement {
                     case 49: case 50: case 51: case 52: case 53:
                     case 54: case 55: case 56: case 57: {
                             var size1 = 0;
-                            switch (field) {
+                            switch (typeCode) {
                                 case 3: code_Prop = Converter.ToInt32(bytes, offs, ref size1); break;
                                 case 4: code_Prop = (int)Converter.ToUInt32(bytes, offs, ref size1); break;
                                 case 5: code_Prop = (int)Converter.ToInt64(bytes, offs, ref size1); break;
@@ -303,7 +302,7 @@ namespace Torvano.Contracts.UserManagement {
                     case 84: case 85: case 86: case 87: case 88:
                     case 89: {
                             var size1 = 0;
-                            switch (field) {
+                            switch (typeCode) {
                                 case 3: permitType_Prop = Converter.ToInt32(bytes, offs, ref size1); break;
                                 case 4: permitType_Prop = (int)Converter.ToUInt32(bytes, offs, ref size1); break;
                                 case 5: permitType_Prop = (int)Converter.ToInt64(bytes, offs, ref size1); break;
@@ -356,15 +355,14 @@ namespace Torvano.Contracts.UserManagement {
                             exchanges = exchanges__;
                         }
                         else {
-                            SkipEncounter = true;
+                            skipField = true;
                         }
                         break;
                     default:
-                        SkipEncounter = true;
+                        skipField = true;
                         break;
                 }
-                // Skip Encounter
-                if (SkipEncounter) {
+                if (skipField) {
                     // Unknown tags are passed over using only their wire type, so older readers
                     // can accept records that carry fields added later.
                     Converter.SkipField((int)head & 0x1f, bytes, ref offs);

@@ -498,29 +498,29 @@ namespace Torvano.Contracts.UserManagement
 
 			while(true)
             {
-				uint tmp;
+				uint tag;
 				
 				nRead = 0;
-				tmp = Converter.ToUInt32(bytes, offs, ref nRead);
+				tag = Converter.ToUInt32(bytes, offs, ref nRead);
 				offs += nRead;
 				
 				// A zero tag ends the record, matching the single 0x0 byte that ToBytes appends;
 				// the return value is the number of bytes used, counted from the starting offset.
-				if(tmp == 0)
+				if(tag == 0)
                 {
 					m_DeserializedSize = offs - startOffs;
 					return m_DeserializedSize;
 				}
 				
-				bool readField = false;
+				bool skipField = false;
 			
 				// Bit0 - Bit4 hold Type information,
 				// the rest of the value for Field ID.
-				uint type = tmp & 31;
-				// tmp is a field tag: the low 5 bits (tmp & 31) give the wire type and the rest
+				uint type = tag & 31;
+				// The low 5 bits of the tag (tag & 31) give the wire type and the rest
 				// give the field id, so 35 = field 1, type 3; 65 = field 2, type 1; 122 = field 3,
 				// type 26.
-				switch(tmp)
+				switch(tag)
 				{
 										// Every tag from 35 to 57 has field id 1, so state can be
 										// read from any listed numeric wire type and is converted
@@ -646,13 +646,13 @@ namespace Torvano.Contracts.UserManagement
 					// Unknown tags are skipped using their wire type, so this entity can read
 					// messages that carry fields it does not know.
 					default:
-						readField = true;
+						skipField = true;
 						break;
 				}
 				
-				if (readField)
+				if (skipField)
 				{
-					Converter.SkipField((int)tmp & 0x1F, bytes, ref offs);
+					Converter.SkipField((int)tag & 0x1F, bytes, ref offs);
 				}
 			}
         }

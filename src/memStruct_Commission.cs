@@ -724,14 +724,14 @@ namespace Torvano.Contracts.UserManagement
         public byte[] ToBytes()
         {
         	List<Byte> retVal = new List<Byte>();
-        	// DirtyBitsFirstIndex is computed here but never used when writing this format.
-        	int DirtyBitsFirstIndex = 1;
+        	// dirtyBytesCount is computed here but never used when writing this format.
+        	int dirtyBytesCount = 1;
             for (int i = 0; i < 1; i++)
             {
                 if (m_DirtyBits[i] == 0)
     	            break;
     	        if((m_DirtyBits[i] & 1 << 7) != 0)
-    	            DirtyBitsFirstIndex += 1;
+    	            dirtyBytesCount += 1;
             }
         	
         	// The type id is written first. FromBytes reads it only to learn how many bytes to
@@ -810,19 +810,19 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public byte[] ToBytes1()
         {
-        	int DirtyBitsFirstIndex = 1;
+        	int dirtyBytesCount = 1;
             for (int i = 0; i < 1; i++)
             {
             	if (m_DirtyBits[i] == 0)
     	            break;
     	        if ((m_DirtyBits[i] & 1 << 7) != 0)
-    	            DirtyBitsFirstIndex += 1;
+    	            dirtyBytesCount += 1;
             }
         	List<Byte> entityField = new List<Byte>(Converter.GetBytes(ENTITY_TYPE));
         	List<Byte> fullMessage = new List<Byte>();
         	// Copies only as many dirty bytes as the bit 7 continuation flags call for. With one
         	// byte and bit 7 clear, that is exactly one byte.
-        	for (int i = 0; i < DirtyBitsFirstIndex; i++)
+        	for (int i = 0; i < dirtyBytesCount; i++)
 				fullMessage.Add(m_DirtyBits[i]);
         	fullMessage.AddRange(Converter.GetBytes(35u));
         	fullMessage.AddRange(Converter.GetBytes(commisionType));
@@ -1635,12 +1635,12 @@ namespace Torvano.Contracts.UserManagement
         public IDictionary<string, object> GetDirtyValues()
         {
             Dictionary<string, object> retVal = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            int DirtyBitsFirstIndex = 1;
+            int dirtyBytesCount = 1;
             for (int i = 0; i < 1; i++)
             {
                 if ((m_DirtyBits[i] & 1 << 7) == 0)
                     break;
-                DirtyBitsFirstIndex += 1;
+                dirtyBytesCount += 1;
             }
             if((m_DirtyBits[0] & 0xFF) != 0)
             {
@@ -1786,12 +1786,12 @@ namespace Torvano.Contracts.UserManagement
             // either side had changed.
             m_DirtyBits[0] |= updateReport.m_DirtyBits[0];
             
-            int DirtyBitsFirstIndex = 1;
+            int dirtyBytesCount = 1;
             for (int i = 0; i < 1; i++)
             {
                 if ((updateReport.m_DirtyBits[i] & 1 << 7) == 0)
                     break;
-                DirtyBitsFirstIndex += 1;
+                dirtyBytesCount += 1;
             }
             if((updateReport.m_DirtyBits[0] & 0xFF) != 0)
             {
@@ -1820,12 +1820,12 @@ namespace Torvano.Contracts.UserManagement
         {
             memStruct_Commission mergingEntity = (memStruct_Commission)change;
             memStruct_Commission retVal = new memStruct_Commission();
-            int DirtyBitsFirstIndex = 1;
+            int dirtyBytesCount = 1;
             for (int i = 0; i < 1; i++)
             {
                 if ((mergingEntity.m_DirtyBits[i] & 1 << 7) == 0)
                     break;
-                DirtyBitsFirstIndex += 1;
+                dirtyBytesCount += 1;
             }
 
             retVal.commisionType = mergingEntity.commisionType;
@@ -1877,12 +1877,12 @@ namespace Torvano.Contracts.UserManagement
         {
             memStruct_Commission_DirtyBits mergingEntity = (memStruct_Commission_DirtyBits)change;
             memStruct_Commission retVal = new memStruct_Commission();
-            int DirtyBitsFirstIndex = 1;
+            int dirtyBytesCount = 1;
             for (int i = 0; i < 1; i++)
             {
                 if ((mergingEntity.m_DirtyBits[i] & 1 << 7) == 0)
                     break;
-                DirtyBitsFirstIndex += 1;
+                dirtyBytesCount += 1;
             }
 
             retVal.commisionType = this.commisionType;

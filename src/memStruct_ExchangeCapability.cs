@@ -111,14 +111,14 @@ namespace Torvano.Contracts.UserManagement
 		{
 			List<byte> resValue = new List<byte>();
 
-			int m_DirtyBitsLen = 1;
+			int dirtyBitsLen = 1;
 			for(int i = 0; i < 1; i++) {
 				if (m_DirtyBits[i] == 0) {
 					break;
 				}
 
 				if ((m_DirtyBits[i] & (0x80)) != 0) {
-					m_DirtyBitsLen++;
+					dirtyBitsLen++;
 				}
 			}
 			resValue.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
@@ -152,14 +152,14 @@ namespace Torvano.Contracts.UserManagement
 		/// </summary>
 		public byte[] ToBytes1()
 		{
-			int m_DirtyBitsLen = 1;
+			int dirtyBitsLen = 1;
 			for(int i = 0; i < 1; i++) {
 				if (m_DirtyBits[i] == 0) {
 					break;
 				}
 
 				if ((m_DirtyBits[i] & (0x80)) != 0) {
-					m_DirtyBitsLen++;
+					dirtyBitsLen++;
 				}
 			}
 
@@ -168,7 +168,7 @@ namespace Torvano.Contracts.UserManagement
 
 			//Add dirty bits (process from most signifcant bytes)
 			List<byte> entityData = new List<byte>();
-			for (int i = 0; i < m_DirtyBitsLen; i++)
+			for (int i = 0; i < dirtyBitsLen; i++)
 			{
 				entityData.Add(m_DirtyBits[i]);
 			}
@@ -399,13 +399,13 @@ namespace Torvano.Contracts.UserManagement
 		{
 			Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
-			int m_DirtyBitsLen = 1;
+			int dirtyBitsLen = 1;
 			for(int i = 0; i < 1; i++) {
 				if ((m_DirtyBits[i] & (0x80)) == 0) {
 					break;
 				}
 
-				m_DirtyBitsLen++;
+				dirtyBitsLen++;
 			}
 
 			return values;
@@ -522,13 +522,13 @@ namespace Torvano.Contracts.UserManagement
 
 			m_DirtyBits[0] |= merging.m_DirtyBits[0];
 
-			int m_DirtyBitsLen = 1;
+			int dirtyBitsLen = 1;
 			for(int i = 0; i < 1; i++) {
 				if ((merging.m_DirtyBits[i] & (0x80)) == 0) {
 					break;
 				}
 
-				m_DirtyBitsLen++;
+				dirtyBitsLen++;
 			}
 
 			return this;
@@ -543,13 +543,13 @@ namespace Torvano.Contracts.UserManagement
 			memStruct_ExchangeCapability changes = (memStruct_ExchangeCapability)change;
 			memStruct_ExchangeCapability res = new memStruct_ExchangeCapability();
 
-			int m_DirtyBitsLen = 1;
+			int dirtyBitsLen = 1;
 			for(int i = 0; i < 1; i++) {
 				if ((changes.m_DirtyBits[i] & (0x80)) == 0) {
 					break;
 				}
 
-				m_DirtyBitsLen++;
+				dirtyBitsLen++;
 			}
 
 			res.code = changes.code;
@@ -566,13 +566,13 @@ namespace Torvano.Contracts.UserManagement
 			memStruct_ExchangeCapability_DirtyBits changes = (memStruct_ExchangeCapability_DirtyBits)change;
 			memStruct_ExchangeCapability res = new memStruct_ExchangeCapability();
 
-			int m_DirtyBitsLen = 1;
+			int dirtyBitsLen = 1;
 			for(int i = 0; i < 1; i++) {
 				if ((changes.m_DirtyBits[i] & (0x80)) == 0) {
 					break;
 				}
 
-				m_DirtyBitsLen++;
+				dirtyBitsLen++;
 			}
 
 			res.code = code;

@@ -829,9 +829,9 @@ namespace Torvano.Contracts.UserManagement {
                 int bytesRead1 = 0;
                 // A header of zero ends the record. Any other header selects how the bytes after
                 // it are read.
-                uint fH = Converter.ToUInt32(bytes, offs, ref bytesRead1);
+                uint header = Converter.ToUInt32(bytes, offs, ref bytesRead1);
                 offs += bytesRead1;
-                if (fH == 0) {
+                if (header == 0) {
                     // The size is kept so DeserializedSize can report it after the call.
                     m_DeserializedSize = offs - start;
                     return m_DeserializedSize;
@@ -840,11 +840,11 @@ namespace Torvano.Contracts.UserManagement {
                 // The low five bits of the header give the wire type code, used both to pick a
                 // numeric conversion and to skip unknown fields. For example, 35 & 0x1F = 3, which
                 // is read as Int32.
-                uint fieldId = (fH & 0x1F);
-                // The switch is on the whole header, not on fieldId, so a field is known only by
+                uint typeCode = (header & 0x1F);
+                // The switch is on the whole header, not on typeCode, so a field is known only by
                 // its exact header value. Any header not listed falls to default and is skipped by
                 // its type code.
-                switch (fH) {
+                switch (header) {
                     // Every header here feeds state. The low five bits pick how the number was
                     // written, so a sender may use a wider, narrower or scaled form and state
                     // still gets a value.
@@ -870,7 +870,7 @@ namespace Torvano.Contracts.UserManagement {
                     case 56:
                     case 57: {
                             int numRead = 0;
-                            switch (fieldId) {
+                            switch (typeCode) {
                                 case 3:
                                     // State is set through the property, so a field read from the
                                     // wire is marked dirty. A decoded entity therefore writes this
@@ -1179,7 +1179,7 @@ namespace Torvano.Contracts.UserManagement {
                 if (skip) {
                     // Unknown or rejected fields are skipped using only their type code. This lets
                     // a reader accept records that hold fields it does not know.
-                    Converter.SkipField((int)(fH & 0x1F), bytes, ref offs);
+                    Converter.SkipField((int)(header & 0x1F), bytes, ref offs);
                 }
             }
         }

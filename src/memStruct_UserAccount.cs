@@ -351,7 +351,7 @@ namespace Torvano.Contracts.UserManagement
                     m_DeserializedSize = offs- startingOffset;
                     return m_DeserializedSize;
                 }
-                bool bFieldIsDeprecated=false;
+                bool skipField=false;
                 uint fieldType=fieldId & 0x1F;
 
                 
@@ -583,13 +583,13 @@ namespace Torvano.Contracts.UserManagement
                     // An id this class does not know, for example a field added by a newer writer,
                     // is skipped by its type token so the rest of the record can still be read.
                     default:{
-                        bFieldIsDeprecated=true;
+                        skipField=true;
                         }
                         break;
                         
                 }// switch
                 #region skip field
-                if( bFieldIsDeprecated)
+                if( skipField)
                 {
                     Converter.SkipField(( int)fieldId & 0x1F, bytes, ref offs);
                 }

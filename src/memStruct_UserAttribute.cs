@@ -321,15 +321,15 @@ namespace Torvano.Contracts.UserManagement
 		{
 			int origOffs = offs;
 
-			int i = 0;
-			uint unitHeader = Converter.ToUInt32(bytes, offs, ref i);
-			offs += i;
+			int headerSize = 0;
+			uint unitHeader = Converter.ToUInt32(bytes, offs, ref headerSize);
+			offs += headerSize;
 
 			for(;;)
 			{
-				 i = 0;
-				 unitHeader = Converter.ToUInt32(bytes, offs, ref i);
-				 offs += i;
+				 headerSize = 0;
+				 unitHeader = Converter.ToUInt32(bytes, offs, ref headerSize);
+				 offs += headerSize;
 				 // A zero header ends the record and records the consumed size.
 				 if(unitHeader == 0)
 				 {
@@ -342,21 +342,21 @@ namespace Torvano.Contracts.UserManagement
 				case 33:
 				{
 					int keyFieldSize = 0;
-					int keyppp = Converter.ToInt32(bytes, offs, ref keyFieldSize);
+					int keyLength = Converter.ToInt32(bytes, offs, ref keyFieldSize);
 					// Setting the key through key_Prop leaves the dirty bits alone, because the
 					// key is not tracked as a change.
-					key_Prop = System.Text.Encoding.UTF8.GetString(bytes, offs + keyFieldSize, keyppp);
-					offs += keyppp + keyFieldSize;
+					key_Prop = System.Text.Encoding.UTF8.GetString(bytes, offs + keyFieldSize, keyLength);
+					offs += keyLength + keyFieldSize;
 				}
 				break;
 				case 65:
 				{
 					int valueFieldSize = 0;
-					int valueppp = Converter.ToInt32(bytes, offs, ref valueFieldSize);
+					int valueLength = Converter.ToInt32(bytes, offs, ref valueFieldSize);
 					// Setting through value_Prop marks value dirty, so a freshly read record
 					// reports a change wherever the value was present in the bytes.
-					value_Prop = System.Text.Encoding.UTF8.GetString(bytes, offs + valueFieldSize, valueppp);
-					offs += valueppp + valueFieldSize;
+					value_Prop = System.Text.Encoding.UTF8.GetString(bytes, offs + valueFieldSize, valueLength);
+					offs += valueLength + valueFieldSize;
 				}
 				break;
 				default:

@@ -238,16 +238,16 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public byte[] ToBytes1()
         {
-            int LRC_fieldsCount = 1;
+            int dirtyBytesCount = 1;
             for (int i = 0; i < 1; i++)
             {
                 if (m_DirtyBits[i] == 0) break;
-                if ((m_DirtyBits[i] & (1 << 7)) != 0) LRC_fieldsCount++;
+                if ((m_DirtyBits[i] & (1 << 7)) != 0) dirtyBytesCount++;
             }
             List<byte> headerBytes = new List<byte>(Converter.GetBytes(ENTITY_TYPE));
             List<byte> allBytes = new List<byte>();
             
-            for (int i = 0; i < LRC_fieldsCount; i++)
+            for (int i = 0; i < dirtyBytesCount; i++)
             {
                 allBytes.Add(m_DirtyBits[i]);
             }
@@ -293,7 +293,7 @@ namespace Torvano.Contracts.UserManagement
                 bool skipNeeded = false;
                 // The low five bits are the type code. The full tag selects the field, and the
                 // code selects how the stored value is converted to int.
-                uint fieldId = fieldWithId & (( 1 << 5 )-1);
+                uint typeCode = fieldWithId & (( 1 << 5 )-1);
                 switch (fieldWithId)
                 {
                 // Tags 0x23 to 0x39 all share the Branch field number. Branch may therefore arrive
@@ -320,7 +320,7 @@ namespace Torvano.Contracts.UserManagement
                 case 0x38:
                 case 0x39:
                     int l3 = 0;
-                    switch (fieldId)
+                    switch (typeCode)
                     {
                     case 3: Branch_Prop = Converter.ToInt32(bytes, offs, ref l3); break;
                     case 4: Branch_Prop = (int)Converter.ToUInt32(bytes, offs, ref l3); break;
