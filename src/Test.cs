@@ -122,8 +122,8 @@ namespace Torvano.Contracts.UserManagement
             bytes.AddRange(Converter.GetBytes((uint) ENTITY_TYPE));
 
             // dirty bits 
-            if ((this.m_DirtyBits[0] & ~ (int) 128) != 0) {
-                  if ((this.m_DirtyBits[0] & (int) 1) != 0) {
+            if ((this.m_DirtyBits[0] & ~ 128) != 0) {
+                  if ((this.m_DirtyBits[0] & 1) != 0) {
                    // Field tag 33 has low five bits 1, which FromBytes hands to
                    // Converter.SkipField as the field's wire kind when a reader does not know the
                    // tag; tag and reader case must stay in step.
@@ -137,7 +137,7 @@ namespace Torvano.Contracts.UserManagement
  }
             // The zero field tag ends the record; FromBytes stops on it and reports the consumed
             // size from it.
-            bytes.Add((byte) 0);
+            bytes.Add(0);
 
             return bytes.ToArray();
         }
@@ -154,7 +154,7 @@ namespace Torvano.Contracts.UserManagement
              // With a one-byte mask the loop runs once; a mask byte with bit 128 set asks for one
              // more mask byte to be copied.
              if (this.m_DirtyBits[i] == 0) break;
-             if (((this.m_DirtyBits[i] & (int)128) != 0)) dirtyBytesLength++;
+             if (((this.m_DirtyBits[i] & 128) != 0)) dirtyBytesLength++;
             }
             var bytes = new System.Collections.Generic.List<byte>(Converter.GetBytes(ENTITY_TYPE));
             var msgBytes = new System.Collections.Generic.List<byte>();
@@ -162,8 +162,8 @@ namespace Torvano.Contracts.UserManagement
                    msgBytes.Add(this.m_DirtyBits[i]);
             }
             // dirty bits 
-            if ((this.m_DirtyBits[0] & ~ (int) 128) != 0) {
-                  if ((this.m_DirtyBits[0] & (int) 1) != 0) {
+            if ((this.m_DirtyBits[0] & ~ 128) != 0) {
+                  if ((this.m_DirtyBits[0] & 1) != 0) {
                    msgBytes.AddRange(Converter.GetBytes((uint) 33));
                    byte[] bTestField = TestField == null ? new byte[] { } : Encoding.UTF8.GetBytes(TestField);
                    msgBytes.AddRange(Converter.GetBytes(bTestField.Length));
@@ -355,8 +355,8 @@ namespace Torvano.Contracts.UserManagement
         public System.Collections.Generic.IDictionary<string, object> GetDirtyValues()
         {
             System.Collections.Generic.IDictionary<string, object> dirtyValues = new System.Collections.Generic.Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            if ((this.m_DirtyBits[0] & ~ (int) 128) != 0) {
-                  if ((this.m_DirtyBits[0] & (int) 1) != 0) dirtyValues.Add(@"TestField", TestField);
+            if ((this.m_DirtyBits[0] & ~ 128) != 0) {
+                  if ((this.m_DirtyBits[0] & 1) != 0) dirtyValues.Add(@"TestField", TestField);
             }
             return dirtyValues;
         }
@@ -458,8 +458,8 @@ namespace Torvano.Contracts.UserManagement
 
             // Create a merged entity
             this.m_DirtyBits[0] |= mergeEntity.m_DirtyBits[0]; 
-            if ((mergeEntity.m_DirtyBits[0] & ~ (int) 128) != 0) {
-                  if ((mergeEntity.m_DirtyBits[0] & (int) 1) != 0) {
+            if ((mergeEntity.m_DirtyBits[0] & ~ 128) != 0) {
+                  if ((mergeEntity.m_DirtyBits[0] & 1) != 0) {
                     TestField = mergeEntity.TestField; 
  }
             }
@@ -476,8 +476,8 @@ namespace Torvano.Contracts.UserManagement
             Test newEntity = (Test) change;
             var diffEntity = new Test();
 
-            if ((newEntity.m_DirtyBits[0] & ~ (int) 128) != 0) {
-                  if ((newEntity.m_DirtyBits[0] & (int) 1) != 0) {
+            if ((newEntity.m_DirtyBits[0] & ~ 128) != 0) {
+                  if ((newEntity.m_DirtyBits[0] & 1) != 0) {
                     // String == compares contents, so an equal text with the dirty bit set here is
                     // not a change.
                     if (((m_DirtyBits[0] & 1) == 0) || TestField != newEntity.TestField)
@@ -497,8 +497,8 @@ namespace Torvano.Contracts.UserManagement
             Test_DirtyBits newEntity = (Test_DirtyBits) change;
             var diffEntity = new Test();
 
-            if ((newEntity.m_DirtyBits[0] & ~ (int) 128) != 0) {
-                  if ((newEntity.m_DirtyBits[0] & (int) 1) != 0)
+            if ((newEntity.m_DirtyBits[0] & ~ 128) != 0) {
+                  if ((newEntity.m_DirtyBits[0] & 1) != 0)
                       diffEntity.TestField_Set(TestField);
             }
             return diffEntity;

@@ -169,7 +169,7 @@ namespace Torvano.Contracts.UserManagement {
             // changes the record's own field as a side effect.
             if (exchanges == null) exchanges = new List<memStruct_ExchangeCapability>();
             buffer.AddRange(Converter.GetBytes((uint)124));
-            buffer.Add((byte)29);
+            buffer.Add(29);
             buffer.AddRange(Converter.GetBytes(exchanges.Count));
             foreach(var value in exchanges) {
                 buffer.AddRange(value.ToBytes());
@@ -183,7 +183,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             // The zero tag ends the object; FromBytes stops reading here, so nothing may be
             // written after it.
-            buffer.Add((byte)0);
+            buffer.Add(0);
             return buffer.ToArray();
         }
         
@@ -206,7 +206,7 @@ namespace Torvano.Contracts.UserManagement {
             buffer.AddRange(Converter.GetBytes(code));
             if (exchanges == null) exchanges = new List<memStruct_ExchangeCapability>();
             buffer.AddRange(Converter.GetBytes((uint)124));
-            buffer.Add((byte)29);
+            buffer.Add(29);
             buffer.AddRange(Converter.GetBytes(exchanges.Count));
             foreach(var value in exchanges) {
                 buffer.AddRange(value.ToBytes());
@@ -217,7 +217,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             // The length covers only the body built in buffer, not the leading int or the length
             // itself.
-            msg.AddRange(Converter.GetBytes((int)buffer.Count));
+            msg.AddRange(Converter.GetBytes(buffer.Count));
             msg.AddRange(buffer);
             return msg.ToArray();
         }

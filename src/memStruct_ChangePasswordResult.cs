@@ -379,7 +379,7 @@ namespace Torvano.Contracts.UserManagement
 	
 					for (int i = 0; i < 1; i++)
 			{
-				if (m_DirtyBits[i] == (byte)0)
+				if (m_DirtyBits[i] == 0)
 					break;
 				
 				if ((m_DirtyBits[i] & 0x80) != 0)
@@ -433,7 +433,7 @@ namespace Torvano.Contracts.UserManagement
 	
 					for (int i = 0; i < 1; i++)
 			{
-				if (m_DirtyBits[i] == (byte)0)
+				if (m_DirtyBits[i] == 0)
 					break;
 				
 				if ((m_DirtyBits[i] & 0x80) != 0)
@@ -581,43 +581,43 @@ namespace Torvano.Contracts.UserManagement
 								// Types 13 to 18 are fixed-point Int64 values with 1 to 6 implied
 								// decimals; for example with type 15 a raw value of 12345 divided
 								// by 1e3m gives 12.345, which the cast truncates to 12.
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e1m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e1m);
 								break;
 							case 14:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e2m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e2m);
 								break;
 							case 15:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e3m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e3m);
 								break;
 							case 16:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e4m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e4m);
 								break;
 							case 17:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e5m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e5m);
 								break;
 							case 18:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e6m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e6m);
 								break;
 							case 19:
 								state_Prop = (int)Converter.ToSingle(bytes, offs, ref tmpOffs);
 								break;
 							case 20:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e1m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e1m);
 								break;
 							case 21:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e2m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e2m);
 								break;
 							case 22:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e3m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e3m);
 								break;
 							case 23:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e4m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e4m);
 								break;
 							case 24:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e5m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e5m);
 								break;
 							case 25:
-								state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e6m);
+								state_Prop = (int)(Converter.ToInt64(bytes, offs, ref tmpOffs) / 1e6m);
 								break;
 							// The listed tags only produce types 3 to 9, 12 to 25 or 26, so this
 							// branch never runs; if tags are added it would store 0 without moving

@@ -753,7 +753,7 @@ namespace Torvano.Contracts.UserManagement
                 	// of 100: 2.5 becomes 250.5 and is sent as 250, while -2.5 becomes -250.5 and
                 	// is sent as -250.
                 	if (commisionValue_precision > Precision.None)
-						retVal.AddRange(Converter.GetBytes((long)(((double) commisionValue) * (int)commisionValue_precision + (commisionValue < 0 ? -0.5f : 0.5f))));
+						retVal.AddRange(Converter.GetBytes((long)(commisionValue * (int)commisionValue_precision + (commisionValue < 0 ? -0.5f : 0.5f))));
 					else
                 		retVal.AddRange(Converter.GetBytes(commisionValue));
                 }
@@ -768,7 +768,7 @@ namespace Torvano.Contracts.UserManagement
                 	// 2 << 6 equals 4 << 5, so commissionMimimum is field 4.
                 	retVal.AddRange(Converter.GetBytes((uint)2 << 6 | (uint) commissionMimimum_TypeCode));
                 	if (commissionMimimum_precision > Precision.None)
-						retVal.AddRange(Converter.GetBytes((long)(((double) commissionMimimum) * (int)commissionMimimum_precision + (commissionMimimum < 0 ? -0.5f : 0.5f))));
+						retVal.AddRange(Converter.GetBytes((long)(commissionMimimum * (int)commissionMimimum_precision + (commissionMimimum < 0 ? -0.5f : 0.5f))));
 					else
                 		retVal.AddRange(Converter.GetBytes(commissionMimimum));
                 }
@@ -777,7 +777,7 @@ namespace Torvano.Contracts.UserManagement
                 	// commissionMaximum is field 5.
                 	retVal.AddRange(Converter.GetBytes((uint)5 << 5 | (uint) commissionMaximum_TypeCode));
                 	if (commissionMaximum_precision > Precision.None)
-						retVal.AddRange(Converter.GetBytes((long)(((double) commissionMaximum) * (int)commissionMaximum_precision + (commissionMaximum < 0 ? -0.5f : 0.5f))));
+						retVal.AddRange(Converter.GetBytes((long)(commissionMaximum * (int)commissionMaximum_precision + (commissionMaximum < 0 ? -0.5f : 0.5f))));
 					else
                 		retVal.AddRange(Converter.GetBytes(commissionMaximum));
                 }
@@ -832,7 +832,7 @@ namespace Torvano.Contracts.UserManagement
                 {
                 	fullMessage.AddRange(Converter.GetBytes((uint)1 << 6 | (uint) commisionValue_TypeCode));
                 	if (commisionValue_precision > Precision.None)
-						fullMessage.AddRange(Converter.GetBytes((long)(((double) commisionValue) * (int)commisionValue_precision + (commisionValue < 0 ? -0.5f : 0.5f))));
+						fullMessage.AddRange(Converter.GetBytes((long)(commisionValue * (int)commisionValue_precision + (commisionValue < 0 ? -0.5f : 0.5f))));
 					else
                 		fullMessage.AddRange(Converter.GetBytes(commisionValue));
                 }
@@ -845,7 +845,7 @@ namespace Torvano.Contracts.UserManagement
                 {
                 	fullMessage.AddRange(Converter.GetBytes((uint)2 << 6 | (uint) commissionMimimum_TypeCode));
                 	if (commissionMimimum_precision > Precision.None)
-						fullMessage.AddRange(Converter.GetBytes((long)(((double) commissionMimimum) * (int)commissionMimimum_precision + (commissionMimimum < 0 ? -0.5f : 0.5f))));
+						fullMessage.AddRange(Converter.GetBytes((long)(commissionMimimum * (int)commissionMimimum_precision + (commissionMimimum < 0 ? -0.5f : 0.5f))));
 					else
                 		fullMessage.AddRange(Converter.GetBytes(commissionMimimum));
                 }
@@ -853,7 +853,7 @@ namespace Torvano.Contracts.UserManagement
                 {
                 	fullMessage.AddRange(Converter.GetBytes((uint)5 << 5 | (uint) commissionMaximum_TypeCode));
                 	if (commissionMaximum_precision > Precision.None)
-						fullMessage.AddRange(Converter.GetBytes((long)(((double) commissionMaximum) * (int)commissionMaximum_precision + (commissionMaximum < 0 ? -0.5f : 0.5f))));
+						fullMessage.AddRange(Converter.GetBytes((long)(commissionMaximum * (int)commissionMaximum_precision + (commissionMaximum < 0 ? -0.5f : 0.5f))));
 					else
                 		fullMessage.AddRange(Converter.GetBytes(commissionMaximum));
                 }
@@ -957,13 +957,13 @@ namespace Torvano.Contracts.UserManagement
 						        commisionType_Prop = (int)Converter.ToUInt64(bytes, offs, ref lenForDeSerialize);
 						        break;
 						    case 7:
-						        commisionType_Prop = (int)Converter.ToInt16(bytes, offs, ref lenForDeSerialize);
+						        commisionType_Prop = Converter.ToInt16(bytes, offs, ref lenForDeSerialize);
 						        break;
 						    case 8:
-						        commisionType_Prop = (int)Converter.ToUInt16(bytes, offs, ref lenForDeSerialize);
+						        commisionType_Prop = Converter.ToUInt16(bytes, offs, ref lenForDeSerialize);
 						        break;
 						    case 9:
-						        commisionType_Prop = (int)Converter.ToByte(bytes, offs, ref lenForDeSerialize);
+						        commisionType_Prop = Converter.ToByte(bytes, offs, ref lenForDeSerialize);
 						        break;
 						    case 12:
 						        commisionType_Prop = (int)Converter.ToDouble(bytes, offs, ref lenForDeSerialize);
@@ -972,43 +972,43 @@ namespace Torvano.Contracts.UserManagement
 						        // Codes 13–18 and 20–25 both carry a long scaled by 10 to 10^6.
 						        // For example, code 14 with a long of 1234 gives 12.34, before the
 						        // cast to int.
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 10.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 10.0M);
 						        break;
 						    case 14:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 100.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 100.0M);
 						        break;
 						    case 15:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 1000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 1000.0M);
 						        break;
 						    case 16:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 10000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 10000.0M);
 						        break;
 						    case 17:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 100000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 100000.0M);
 						        break;
 						    case 18:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 1000000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 1000000.0M);
 						        break;
 						    case 19:
 						        commisionType_Prop = (int)Converter.ToSingle(bytes, offs, ref lenForDeSerialize);
 						        break;
 						    case 20:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 10.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 10.0M);
 						        break;
 						    case 21:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 100.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 100.0M);
 						        break;
 						    case 22:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 1000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 1000.0M);
 						        break;
 						    case 23:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 10000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 10000.0M);
 						        break;
 						    case 24:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 100000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 100000.0M);
 						        break;
 						    case 25:
-						        commisionType_Prop = (int)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize)) / 1000000.0M);
+						        commisionType_Prop = (int)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize) / 1000000.0M);
 						        break;
 						    default:
 						    	// This default is unreachable, because the outer case list only
@@ -1068,43 +1068,43 @@ namespace Torvano.Contracts.UserManagement
 						        commisionValue_Prop = Converter.ToDouble(bytes, offs, ref lenForDeSerialize1);
 						        break;
 						    case 13:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 10.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 10.0M);
 						        break;
 						    case 14:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 100.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 100.0M);
 						        break;
 						    case 15:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 1000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 1000.0M);
 						        break;
 						    case 16:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 10000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 10000.0M);
 						        break;
 						    case 17:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 100000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 100000.0M);
 						        break;
 						    case 18:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 1000000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 1000000.0M);
 						        break;
 						    case 19:
 						        commisionValue_Prop = Converter.ToSingle(bytes, offs, ref lenForDeSerialize1);
 						        break;
 						    case 20:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 10.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 10.0M);
 						        break;
 						    case 21:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 100.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 100.0M);
 						        break;
 						    case 22:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 1000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 1000.0M);
 						        break;
 						    case 23:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 10000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 10000.0M);
 						        break;
 						    case 24:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 100000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 100000.0M);
 						        break;
 						    case 25:
-						        commisionValue_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize1)) / 1000000.0M);
+						        commisionValue_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize1) / 1000000.0M);
 						        break;
 						    default:
 						    	commisionValue_Prop = 0;
@@ -1167,43 +1167,43 @@ namespace Torvano.Contracts.UserManagement
 						        commissionMimimum_Prop = Converter.ToDouble(bytes, offs, ref lenForDeSerialize2);
 						        break;
 						    case 13:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 10.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 10.0M);
 						        break;
 						    case 14:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 100.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 100.0M);
 						        break;
 						    case 15:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 1000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 1000.0M);
 						        break;
 						    case 16:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 10000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 10000.0M);
 						        break;
 						    case 17:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 100000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 100000.0M);
 						        break;
 						    case 18:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 1000000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 1000000.0M);
 						        break;
 						    case 19:
 						        commissionMimimum_Prop = Converter.ToSingle(bytes, offs, ref lenForDeSerialize2);
 						        break;
 						    case 20:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 10.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 10.0M);
 						        break;
 						    case 21:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 100.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 100.0M);
 						        break;
 						    case 22:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 1000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 1000.0M);
 						        break;
 						    case 23:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 10000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 10000.0M);
 						        break;
 						    case 24:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 100000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 100000.0M);
 						        break;
 						    case 25:
-						        commissionMimimum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize2)) / 1000000.0M);
+						        commissionMimimum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize2) / 1000000.0M);
 						        break;
 						    default:
 						    	commissionMimimum_Prop = 0;
@@ -1261,43 +1261,43 @@ namespace Torvano.Contracts.UserManagement
 						        commissionMaximum_Prop = Converter.ToDouble(bytes, offs, ref lenForDeSerialize3);
 						        break;
 						    case 13:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 10.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 10.0M);
 						        break;
 						    case 14:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 100.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 100.0M);
 						        break;
 						    case 15:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 1000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 1000.0M);
 						        break;
 						    case 16:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 10000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 10000.0M);
 						        break;
 						    case 17:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 100000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 100000.0M);
 						        break;
 						    case 18:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 1000000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 1000000.0M);
 						        break;
 						    case 19:
 						        commissionMaximum_Prop = Converter.ToSingle(bytes, offs, ref lenForDeSerialize3);
 						        break;
 						    case 20:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 10.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 10.0M);
 						        break;
 						    case 21:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 100.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 100.0M);
 						        break;
 						    case 22:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 1000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 1000.0M);
 						        break;
 						    case 23:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 10000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 10000.0M);
 						        break;
 						    case 24:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 100000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 100000.0M);
 						        break;
 						    case 25:
-						        commissionMaximum_Prop = (double)(((decimal)Converter.ToInt64(bytes, offs, ref lenForDeSerialize3)) / 1000000.0M);
+						        commissionMaximum_Prop = (double)(Converter.ToInt64(bytes, offs, ref lenForDeSerialize3) / 1000000.0M);
 						        break;
 						    default:
 						    	commissionMaximum_Prop = 0;

@@ -514,7 +514,7 @@ namespace Torvano.Contracts.UserManagement {
             // each item's own bytes. FromBytes accepts only 29 as a list marker.
             buffer.AddRange(Converter.GetBytes((uint)252));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Commissions.Count));
+            buffer.AddRange(Converter.GetBytes(Commissions.Count));
             foreach (memStruct_Commission dei in Commissions) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -524,7 +524,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)284));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Restrictions.Count));
+            buffer.AddRange(Converter.GetBytes(Restrictions.Count));
             foreach (memStruct_UserRestriction dei in Restrictions) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -534,7 +534,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)316));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Capabilities.Count));
+            buffer.AddRange(Converter.GetBytes(Capabilities.Count));
             foreach (memStruct_Capability dei in Capabilities) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -544,7 +544,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)348));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Exchangess.Count));
+            buffer.AddRange(Converter.GetBytes(Exchangess.Count));
             foreach (memStruct_ExchangeCapability dei in Exchangess) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -554,7 +554,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)380));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)UserAccounts.Count));
+            buffer.AddRange(Converter.GetBytes(UserAccounts.Count));
             foreach (memStruct_UserAccount dei in UserAccounts) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -564,7 +564,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)444));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)UserBranches.Count));
+            buffer.AddRange(Converter.GetBytes(UserBranches.Count));
             foreach (memStruct_UserBranch dei in UserBranches) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -574,7 +574,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)476));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)UserAttributes.Count));
+            buffer.AddRange(Converter.GetBytes(UserAttributes.Count));
             foreach (memStruct_UserAttribute dei in UserAttributes) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -645,7 +645,7 @@ namespace Torvano.Contracts.UserManagement {
             }
 
             // A single zero byte ends the record. FromBytes treats a zero header as the end.
-            buffer.Add((byte)0);
+            buffer.Add(0);
             return buffer.ToArray();
         }
 
@@ -681,7 +681,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)252));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Commissions.Count));
+            buffer.AddRange(Converter.GetBytes(Commissions.Count));
             foreach (memStruct_Commission dei in Commissions) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -691,7 +691,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)284));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Restrictions.Count));
+            buffer.AddRange(Converter.GetBytes(Restrictions.Count));
             foreach (memStruct_UserRestriction dei in Restrictions) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -701,7 +701,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)316));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Capabilities.Count));
+            buffer.AddRange(Converter.GetBytes(Capabilities.Count));
             foreach (memStruct_Capability dei in Capabilities) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -711,7 +711,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)348));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)Exchangess.Count));
+            buffer.AddRange(Converter.GetBytes(Exchangess.Count));
             foreach (memStruct_ExchangeCapability dei in Exchangess) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -721,7 +721,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)380));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)UserAccounts.Count));
+            buffer.AddRange(Converter.GetBytes(UserAccounts.Count));
             foreach (memStruct_UserAccount dei in UserAccounts) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -731,7 +731,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)444));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)UserBranches.Count));
+            buffer.AddRange(Converter.GetBytes(UserBranches.Count));
             foreach (memStruct_UserBranch dei in UserBranches) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -741,7 +741,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             buffer.AddRange(Converter.GetBytes((uint)476));
             buffer.Add(29);
-            buffer.AddRange(Converter.GetBytes((Int32)UserAttributes.Count));
+            buffer.AddRange(Converter.GetBytes(UserAttributes.Count));
             foreach (memStruct_UserAttribute dei in UserAttributes) {
                 buffer.AddRange(dei.ToBytes());
             }
@@ -887,13 +887,13 @@ namespace Torvano.Contracts.UserManagement {
                                     state_Prop = (int)Converter.ToUInt64(bytes, offs, ref numRead);
                                     break;
                                 case 7:
-                                    state_Prop = (int)Converter.ToInt16(bytes, offs, ref numRead);
+                                    state_Prop = Converter.ToInt16(bytes, offs, ref numRead);
                                     break;
                                 case 8:
-                                    state_Prop = (int)Converter.ToUInt16(bytes, offs, ref numRead);
+                                    state_Prop = Converter.ToUInt16(bytes, offs, ref numRead);
                                     break;
                                 case 9:
-                                    state_Prop = (int)Converter.ToByte(bytes, offs, ref numRead);
+                                    state_Prop = Converter.ToByte(bytes, offs, ref numRead);
                                     break;
                                 case 12:
                                     // A double is truncated toward zero when cast to int, so 2.9
@@ -904,22 +904,22 @@ namespace Torvano.Contracts.UserManagement {
                                     // Scaled forms hold an integer times a power of ten. The
                                     // division is done in decimal, and the cast truncates, so
                                     // 12345 / 100 gives 123.
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 100m);
                                     break;
                                 case 14:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 1000m);
                                     break;
                                 case 15:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 10000m);
                                     break;
                                 case 16:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 100000m);
                                     break;
                                 case 17:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 1000000m);
                                     break;
                                 case 18:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 10000000m);
                                     break;
                                 case 19:
                                     // A single is truncated toward zero when cast to int, like the
@@ -927,22 +927,22 @@ namespace Torvano.Contracts.UserManagement {
                                     state_Prop = (int)Converter.ToSingle(bytes, offs, ref numRead);
                                     break;
                                 case 20:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 100m);
                                     break;
                                 case 21:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 1000m);
                                     break;
                                 case 22:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 10000m);
                                     break;
                                 case 23:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)100000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 100000m);
                                     break;
                                 case 24:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)1000000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 1000000m);
                                     break;
                                 case 25:
-                                    state_Prop = (int)((decimal)Converter.ToInt64(bytes, offs, ref numRead) / (decimal)10000000);
+                                    state_Prop = (int)(Converter.ToInt64(bytes, offs, ref numRead) / 10000000m);
                                     break;
                                 default:
                                     // A type code in this header range with no conversion sets
@@ -1844,7 +1844,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             #endregion Write Dirty Fields
 
-            return (IDataEntity)createdEnt;
+            return createdEnt;
         }
 
         /// <summary>
@@ -1922,7 +1922,7 @@ namespace Torvano.Contracts.UserManagement {
             }
             #endregion Write Dirty Fields
 
-            return (IDataEntity)createdEnt;
+            return createdEnt;
         }
 
         /// <summary>
@@ -1934,7 +1934,7 @@ namespace Torvano.Contracts.UserManagement {
             dirtyBits.m_DirtyBits[0] = m_DirtyBits[0];
             dirtyBits.m_DirtyBits[1] = m_DirtyBits[1];
             dirtyBits.m_DirtyBits[2] = m_DirtyBits[2];
-            return (IDataEntityDirtyBits)dirtyBits;
+            return dirtyBits;
         }
 
         #endregion IDataEntity Members

@@ -422,27 +422,27 @@ namespace Torvano.Contracts.UserManagement
                         // then truncated toward zero by the int cast. For example, 12345 under
                         // token 13 gives 123.45 and becomes 123.
                         case 13:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 14:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 15:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 16:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 17:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 18:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 19:
@@ -450,27 +450,27 @@ namespace Torvano.Contracts.UserManagement
                             offs+=lReadLocalBytes;
                             break;
                         case 20:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 21:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 22:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 23:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 24:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 25:
-                            Branch_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000000.0m);
+                            Branch_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         // A token inside the listed id range but outside this switch sets the key
@@ -523,27 +523,27 @@ namespace Torvano.Contracts.UserManagement
                             offs+=lReadLocalBytes;
                             break;
                         case 13:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 14:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 15:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 16:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 17:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 18:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 19:
@@ -551,27 +551,27 @@ namespace Torvano.Contracts.UserManagement
                             offs+=lReadLocalBytes;
                             break;
                         case 20:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 21:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 22:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 23:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/100000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/100000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 24:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/1000000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/1000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         case 25:
-                            Account_Prop = (int)(((decimal)Converter.ToInt64( bytes, offs, ref lReadLocalBytes))/10000000.0m);
+                            Account_Prop = (int)(Converter.ToInt64( bytes, offs, ref lReadLocalBytes)/10000000.0m);
                             offs+=lReadLocalBytes;
                             break;
                         default:Account_Prop = 0;

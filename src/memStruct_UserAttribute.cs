@@ -252,7 +252,7 @@ namespace Torvano.Contracts.UserManagement
 
 			// The zero terminator is what stops the read loop in FromBytes; without it reading
 			// runs past the record.
-			ret.Add((byte)0);
+			ret.Add(0);
 
 						return ret.ToArray();
 		}

@@ -326,9 +326,9 @@ namespace Torvano.Contracts.UserManagement
                     case 4: Branch_Prop = (int)Converter.ToUInt32(bytes, offs, ref l3); break;
                     case 5: Branch_Prop = (int)Converter.ToInt64(bytes, offs, ref l3); break;
                     case 6: Branch_Prop = (int)Converter.ToUInt64(bytes, offs, ref l3); break;
-                    case 7: Branch_Prop = (int)Converter.ToInt16(bytes, offs, ref l3); break;
-                    case 8: Branch_Prop = (int)Converter.ToUInt16(bytes, offs, ref l3); break;
-                    case 9: Branch_Prop = (int)Converter.ToByte(bytes, offs, ref l3); break;
+                    case 7: Branch_Prop = Converter.ToInt16(bytes, offs, ref l3); break;
+                    case 8: Branch_Prop = Converter.ToUInt16(bytes, offs, ref l3); break;
+                    case 9: Branch_Prop = Converter.ToByte(bytes, offs, ref l3); break;
                     case 12: Branch_Prop = (int)Converter.ToDouble(bytes, offs, ref l3); break;
                     // Scaled codes store a long divided by a power of ten. The cast to int
                     // truncates toward zero, so 12345 with code 15 gives 12.345 and then 12. Codes

@@ -447,7 +447,7 @@ namespace Torvano.Contracts.UserManagement {
 					// code into the low five bits: field 5 gives 0xa0, so with the default code 12
 					// the tag is 0xac (172), and with precision 100 it is 0xae (174). The decoder
 					// splits the tag the same way with tag & 0x1F.
-					serial_data.AddRange(Converter.GetBytes((uint)(0xa0 | (int)checkValue_TypeCode)));
+					serial_data.AddRange(Converter.GetBytes((uint)(0xa0 | checkValue_TypeCode)));
 					// Precision 0 writes the raw double under code 12. Precision 1 writes a
 					// rounded long under code 5, so fractions are lost: 2.5 is sent as 3.
 					if ((int)checkValue_precision >= 1) {
@@ -506,7 +506,7 @@ namespace Torvano.Contracts.UserManagement {
 				}
 				// Encoding checkValue as DECIMAL
 				if ((m_DirtyBits[0] & 4) != 0) { // checkValue dirty
-					tlv_data.AddRange(Converter.GetBytes((uint)(0xa0 | (int)checkValue_TypeCode)));
+					tlv_data.AddRange(Converter.GetBytes((uint)(0xa0 | checkValue_TypeCode)));
 					if ((int)checkValue_precision >= 1) {
 						tlv_data.AddRange(Converter.GetBytes((long)(checkValue * (int)checkValue_precision + (checkValue < 0 ? -0.5 : +0.5))));
 					} else {
@@ -589,13 +589,13 @@ namespace Torvano.Contracts.UserManagement {
 								restrictionCode_Prop = (Int32) Converter.ToUInt64(bytes, offs, ref tlen);
 								break;
 							case 7: // Int16
-								restrictionCode_Prop = (Int32) Converter.ToInt16(bytes, offs, ref tlen);
+								restrictionCode_Prop = Converter.ToInt16(bytes, offs, ref tlen);
 								break;
 							case 8: // UInt16
-								restrictionCode_Prop = (Int32) Converter.ToUInt16(bytes, offs, ref tlen);
+								restrictionCode_Prop = Converter.ToUInt16(bytes, offs, ref tlen);
 								break;
 							case 9: // Byte
-								restrictionCode_Prop = (Int32) Converter.ToByte(bytes, offs, ref tlen);
+								restrictionCode_Prop = Converter.ToByte(bytes, offs, ref tlen);
 								break;
 							// Casting a double to int truncates toward zero, so 7.9 becomes 7.
 							case 12: // IEEE 754 floating point types can be converted into integer with truncation
@@ -606,27 +606,27 @@ namespace Torvano.Contracts.UserManagement {
 							// 1000000. The division is done in decimal and then truncated, so raw
 							// 1239 under type 14 gives 12.39 and the key becomes 12.
 							case 20:
-								restrictionCode_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 10.0m);
+								restrictionCode_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 10.0m);
 								break;
 							case 14:
 							case 21:
-								restrictionCode_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 100.0m);
+								restrictionCode_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 100.0m);
 								break;
 							case 15:
 							case 22:
-								restrictionCode_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 1000.0m);
+								restrictionCode_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 1000.0m);
 								break;
 							case 16:
 							case 23:
-								restrictionCode_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 10000.0m);
+								restrictionCode_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 10000.0m);
 								break;
 							case 17:
 							case 24:
-								restrictionCode_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 100000.0m);
+								restrictionCode_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 100000.0m);
 								break;
 							case 18:
 							case 25:
-								restrictionCode_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 1000000.0m);
+								restrictionCode_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 1000000.0m);
 								break;
 							case 19: // Single
 								restrictionCode_Prop = (int)Converter.ToSingle(bytes, offs, ref tlen);
@@ -704,40 +704,40 @@ namespace Torvano.Contracts.UserManagement {
 								permitType_Prop = (Int32) Converter.ToUInt64(bytes, offs, ref tlen);
 								break;
 							case 7: // Int16
-								permitType_Prop = (Int32) Converter.ToInt16(bytes, offs, ref tlen);
+								permitType_Prop = Converter.ToInt16(bytes, offs, ref tlen);
 								break;
 							case 8: // UInt16
-								permitType_Prop = (Int32) Converter.ToUInt16(bytes, offs, ref tlen);
+								permitType_Prop = Converter.ToUInt16(bytes, offs, ref tlen);
 								break;
 							case 9: // Byte
-								permitType_Prop = (Int32) Converter.ToByte(bytes, offs, ref tlen);
+								permitType_Prop = Converter.ToByte(bytes, offs, ref tlen);
 								break;
 							case 12: // IEEE 754 floating point types can be converted into integer with truncation
 								permitType_Prop = (Int32) Converter.ToDouble(bytes, offs, ref tlen);
 								break;
 							case 13: // Fixed point values scaled by a power of ten
 							case 20:
-								permitType_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 10.0m);
+								permitType_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 10.0m);
 								break;
 							case 14:
 							case 21:
-								permitType_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 100.0m);
+								permitType_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 100.0m);
 								break;
 							case 15:
 							case 22:
-								permitType_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 1000.0m);
+								permitType_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 1000.0m);
 								break;
 							case 16:
 							case 23:
-								permitType_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 10000.0m);
+								permitType_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 10000.0m);
 								break;
 							case 17:
 							case 24:
-								permitType_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 100000.0m);
+								permitType_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 100000.0m);
 								break;
 							case 18:
 							case 25:
-								permitType_Prop = (int) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 1000000.0m);
+								permitType_Prop = (int) (Converter.ToInt64(bytes, offs, ref tlen) / 1000000.0m);
 								break;
 							case 19: // Single
 								permitType_Prop = (int)Converter.ToSingle(bytes, offs, ref tlen);
@@ -800,27 +800,27 @@ namespace Torvano.Contracts.UserManagement {
 								break;
 							case 13: // Fixed point values scaled by a power of ten
 							case 20:
-								checkValue_Prop = (double) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 10.0m);
+								checkValue_Prop = (double) (Converter.ToInt64(bytes, offs, ref tlen) / 10.0m);
 								break;
 							case 14:
 							case 21:
-								checkValue_Prop = (double) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 100.0m);
+								checkValue_Prop = (double) (Converter.ToInt64(bytes, offs, ref tlen) / 100.0m);
 								break;
 							case 15:
 							case 22:
-								checkValue_Prop = (double) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 1000.0m);
+								checkValue_Prop = (double) (Converter.ToInt64(bytes, offs, ref tlen) / 1000.0m);
 								break;
 							case 16:
 							case 23:
-								checkValue_Prop = (double) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 10000.0m);
+								checkValue_Prop = (double) (Converter.ToInt64(bytes, offs, ref tlen) / 10000.0m);
 								break;
 							case 17:
 							case 24:
-								checkValue_Prop = (double) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 100000.0m);
+								checkValue_Prop = (double) (Converter.ToInt64(bytes, offs, ref tlen) / 100000.0m);
 								break;
 							case 18:
 							case 25:
-								checkValue_Prop = (double) ((decimal) Converter.ToInt64(bytes, offs, ref tlen) / 1000000.0m);
+								checkValue_Prop = (double) (Converter.ToInt64(bytes, offs, ref tlen) / 1000000.0m);
 								break;
 							case 19: // Single
 								checkValue_Prop = Converter.ToSingle(bytes, offs, ref tlen);
