@@ -346,8 +346,6 @@ namespace Torvano.Contracts.UserManagement {
         #endregion
 
 
-         #region "IDataEntity Members"
-        #endregion
   #region "ICloneable Members"
 
         public object Clone()
@@ -402,8 +400,6 @@ namespace Torvano.Contracts.UserManagement {
         #endregion
 
 
-         #region "IDataEntity Members"
-        #endregion
   #region "ICloneable Members"
 
         public object Clone()
@@ -456,8 +452,6 @@ namespace Torvano.Contracts.UserManagement {
         #endregion
 
 
-         #region "IDataEntity Members"
-        #endregion
   #region "ICloneable Members"
 
         public object Clone()

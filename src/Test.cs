@@ -111,9 +111,7 @@ namespace Torvano.Contracts.UserManagement
        #region "IDataEntity Members"
         public IDataEntity CreateInstance(bool copyKey)
         {
-            var n = new Test();
-
-            return n;
+            return new Test();
         }
 
         public byte[] ToBytes()
@@ -398,8 +396,7 @@ namespace Torvano.Contracts.UserManagement
         }
 
         public string[] GetKeyNames() {
-            string[] names = (new string[] { });
-            return names;
+            return new string[] { };
         }
 
         public System.Collections.Generic.IDictionary<string, object> GetKeyValues() {

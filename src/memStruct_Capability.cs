@@ -154,13 +154,6 @@ namespace Torvano.Contracts.UserManagement {
         
         public byte[] ToBytes() {
             List<byte> buffer = new List<byte>();
-            int dirtySize = 1;
-            // Bit 0x80 of a dirty byte means another dirty byte follows. With one byte the loop
-            // runs only once, so dirtySize is not used to size the output here.
-            for(int i=0; i<1; i++) {
-                if (m_DirtyBits[i] == 0) break;
-                if ((m_DirtyBits[i]&0x80) != 0) dirtySize++;
-            }
             //Type id
             buffer.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
             buffer.AddRange(Converter.GetBytes((uint)35));
@@ -370,7 +363,6 @@ namespace Torvano.Contracts.UserManagement {
             }
         }
         
-        private int exchanges_Offset;
         public object Clone() {
             memStruct_Capability _dst = new memStruct_Capability();
             // Dirty bits are copied so the clone reports the same changes. The exchanges list is
@@ -493,14 +485,6 @@ namespace Torvano.Contracts.UserManagement {
         
         public System.Collections.Generic.IDictionary<string, object> GetDirtyValues() {
             System.Collections.Generic.IDictionary<string, object> p = new System.Collections.Generic.Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            int dsize = 1;
-            int dindex = 0;
-            // This loop follows the 0x80 continuation bit. If it were ever set on the only byte,
-            // the next read would go past the one-byte array and throw.
-            while((m_DirtyBits[dindex] & 0x80) != 0) {
-                dsize++;
-                dindex++;
-            }
             if ((m_DirtyBits[0] & 0xFF - 0x80) != 0 && (m_DirtyBits[0] & 0x01) != 0) {
                 p.Add("permitType", permitType);
             }
@@ -597,11 +581,6 @@ namespace Torvano.Contracts.UserManagement {
             // The dirty bits are combined first, so a field dirty in either record stays dirty
             // after the merge.
             m_DirtyBits[0] |= change.m_DirtyBits[0];
-            int __dirtySize = 1;
-            for(int i=0; i<1; i++) {
-                if ((change.m_DirtyBits[i]&0x80)==0) break;
-                __dirtySize++;
-            }
             // exchanges is always taken from the change, even when it is null, because no dirty
             // bit says whether it was changed.
             if (change.exchanges != null) {
@@ -626,11 +605,6 @@ namespace Torvano.Contracts.UserManagement {
         public IDataEntity GetRealChanges(IDataEntity change) {
             memStruct_Capability _change = (memStruct_Capability)change;
             memStruct_Capability changes = new memStruct_Capability();
-            int __dirtySize = 1;
-            for(int i=0; i<1; i++) {
-                if ((_change.m_DirtyBits[i]&0x80)==0) break; 
-                __dirtySize++;
-            }
             changes.code = _change.code;
             if (_change.exchanges != null) {
                 changes.exchanges = new List<memStruct_ExchangeCapability>(_change.exchanges);
@@ -652,11 +626,6 @@ namespace Torvano.Contracts.UserManagement {
         public IDataEntity GetChangesByDirtyBits(IDataEntityDirtyBits change) {
             memStruct_Capability_DirtyBits _dirtyBits = (memStruct_Capability_DirtyBits)change;
             memStruct_Capability changes = new memStruct_Capability();
-            int __dirtySize = 1;
-            for(int i=0; i<1; i++) {
-                if ((_dirtyBits.m_DirtyBits[i]&0x80)==0) break; 
-                __dirtySize++;
-            }
             changes.code = code;
             if (exchanges != null) {
                 changes.exchanges = new List<memStruct_ExchangeCapability>(exchanges);

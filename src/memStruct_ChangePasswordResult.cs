@@ -361,9 +361,7 @@ namespace Torvano.Contracts.UserManagement
         /// </summary>
         public IDataEntity CreateInstance(bool copyKey)
         {
-            var diInstance = new memStruct_ChangePasswordResult();
-						         
-            return diInstance;
+            return new memStruct_ChangePasswordResult();
         }
 
         /// <summary>
@@ -375,17 +373,6 @@ namespace Torvano.Contracts.UserManagement
         {
             List<byte> bytes = new List<byte>();
 
-            int byteCount = 1;
-	
-					for (int i = 0; i < 1; i++)
-			{
-				if (m_DirtyBits[i] == 0)
-					break;
-				
-				if ((m_DirtyBits[i] & 0x80) != 0)
-					byteCount++;
-			}
-				
 			bytes.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
 
 						// Bit 0x80 of a dirty byte is excluded from the field test, so only bits 0
@@ -793,7 +780,7 @@ namespace Torvano.Contracts.UserManagement
 			get
 			{
 															
-					return true && true && true;
+					return true;
 															}
         }
 
@@ -881,18 +868,6 @@ namespace Torvano.Contracts.UserManagement
         {
             Dictionary<string, object> retValues = new Dictionary<string,object>(StringComparer.OrdinalIgnoreCase);
 			
-            int byteCount = 1;
-            int tmpidx=0;
-
-            for (int i = 0; i < 1; i++)
-            {
-                if ((m_DirtyBits[i] & 0x80) == 0)
-                    break;
-
-                byteCount++;
-                tmpidx++;
-            }
-						
 			if((m_DirtyBits[0] & (0xFF - 0x80)) != 0) 
 			{
                 					if((m_DirtyBits[0] & 1) != 0)
@@ -966,26 +941,22 @@ namespace Torvano.Contracts.UserManagement
 
         public string[] GetKeyNames() 
         {
-			string[] keyNames = new string[0];
-            return keyNames;
+            return new string[0];
         }
 
         public IDictionary<string, object> GetKeyValues() 
         {
-			Dictionary<string, object> keyVals = new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase); 
-            return keyVals;
+            return new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase);
         }
 
         public object[] GetKeyValuesArr() 
         {
-			object[] keyVals = new object[0];
-            return keyVals;
+            return new object[0];
         }
 
         public IDictionary<string, Type> GetKeys() 
         {
-			Dictionary<string, Type> keyVals = new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase); 
-            return keyVals;
+            return new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase);
         }
 
         public IDictionary<string, object> GetValues(bool onlyDirty) 
@@ -1023,18 +994,6 @@ namespace Torvano.Contracts.UserManagement
 			
 			m_DirtyBits[0] |= mergeEntity.m_DirtyBits[0];
 			
-			int byteCount = 1;
-            int tmpidx=0;
-
-            for (int i = 0; i < 1; i++)
-            {
-                if ((mergeEntity.m_DirtyBits[i] & 0x80) == 0)
-                    break;
-
-                byteCount++;
-                tmpidx++;
-            }
-			
 						if((mergeEntity.m_DirtyBits[0] & (0xFF - 0x80)) != 0) 
 			{
                 					if((mergeEntity.m_DirtyBits[0] & 1) != 0)
@@ -1061,18 +1020,6 @@ namespace Torvano.Contracts.UserManagement
 			memStruct_ChangePasswordResult realChanges = (memStruct_ChangePasswordResult)change;
 			
 			memStruct_ChangePasswordResult newEntity = new memStruct_ChangePasswordResult();
-			
-			int byteCount = 1;
-            int tmpidx=0;
-			
-            for (int i = 0; i < 1; i++)
-            {
-                if ((realChanges.m_DirtyBits[i] & 0x80) == 0)
-                    break;
-
-                byteCount++;
-                tmpidx++;
-            }
 			
 			if((realChanges.m_DirtyBits[0] & (0xFF - 0x80)) != 0) 
 			{
@@ -1102,18 +1049,6 @@ namespace Torvano.Contracts.UserManagement
 			memStruct_ChangePasswordResult_DirtyBits realChanges = (memStruct_ChangePasswordResult_DirtyBits)change;
 			
 			memStruct_ChangePasswordResult newEntity = new memStruct_ChangePasswordResult();
-			
-			int byteCount = 1;
-            int tmpidx=0;
-			
-            for (int i = 0; i < 1; i++)
-            {
-                if ((realChanges.m_DirtyBits[i] & 0x80) == 0)
-                    break;
-
-                byteCount++;
-                tmpidx++;
-            }
 			
 			if((realChanges.m_DirtyBits[0] & (0xFF - 0x80)) != 0) 
 			{

@@ -724,16 +724,6 @@ namespace Torvano.Contracts.UserManagement
         public byte[] ToBytes()
         {
         	List<Byte> retVal = new List<Byte>();
-        	// dirtyBytesCount is computed here but never used when writing this format.
-        	int dirtyBytesCount = 1;
-            for (int i = 0; i < 1; i++)
-            {
-                if (m_DirtyBits[i] == 0)
-    	            break;
-    	        if((m_DirtyBits[i] & 1 << 7) != 0)
-    	            dirtyBytesCount += 1;
-            }
-        	
         	// The type id is written first. FromBytes reads it only to learn how many bytes to
         	// skip.
         	retVal.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
@@ -1635,13 +1625,6 @@ namespace Torvano.Contracts.UserManagement
         public IDictionary<string, object> GetDirtyValues()
         {
             Dictionary<string, object> retVal = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            int dirtyBytesCount = 1;
-            for (int i = 0; i < 1; i++)
-            {
-                if ((m_DirtyBits[i] & 1 << 7) == 0)
-                    break;
-                dirtyBytesCount += 1;
-            }
             if((m_DirtyBits[0] & 0xFF) != 0)
             {
                 if((m_DirtyBits[0] & 1 << 0) != 0)
@@ -1786,13 +1769,6 @@ namespace Torvano.Contracts.UserManagement
             // either side had changed.
             m_DirtyBits[0] |= updateReport.m_DirtyBits[0];
             
-            int dirtyBytesCount = 1;
-            for (int i = 0; i < 1; i++)
-            {
-                if ((updateReport.m_DirtyBits[i] & 1 << 7) == 0)
-                    break;
-                dirtyBytesCount += 1;
-            }
             if((updateReport.m_DirtyBits[0] & 0xFF) != 0)
             {
                 if((updateReport.m_DirtyBits[0] & 1 << 0) != 0)
@@ -1820,13 +1796,6 @@ namespace Torvano.Contracts.UserManagement
         {
             memStruct_Commission mergingEntity = (memStruct_Commission)change;
             memStruct_Commission retVal = new memStruct_Commission();
-            int dirtyBytesCount = 1;
-            for (int i = 0; i < 1; i++)
-            {
-                if ((mergingEntity.m_DirtyBits[i] & 1 << 7) == 0)
-                    break;
-                dirtyBytesCount += 1;
-            }
 
             retVal.commisionType = mergingEntity.commisionType;
             if((mergingEntity.m_DirtyBits[0] & 0xFF) != 0)
@@ -1877,13 +1846,6 @@ namespace Torvano.Contracts.UserManagement
         {
             memStruct_Commission_DirtyBits mergingEntity = (memStruct_Commission_DirtyBits)change;
             memStruct_Commission retVal = new memStruct_Commission();
-            int dirtyBytesCount = 1;
-            for (int i = 0; i < 1; i++)
-            {
-                if ((mergingEntity.m_DirtyBits[i] & 1 << 7) == 0)
-                    break;
-                dirtyBytesCount += 1;
-            }
 
             retVal.commisionType = this.commisionType;
             if((mergingEntity.m_DirtyBits[0] & 0xFF) != 0)

@@ -104,23 +104,12 @@ namespace Torvano.Contracts.UserManagement
 		}
 
 		/// <summary>
-		/// Writes the type id, then each key field as header, value, and a closing zero byte. The
-		/// dirty-bit count computed first is not written by this method.
+		/// Writes the type id, then each key field as header, value, and a closing zero byte.
 		/// </summary>
 		public byte[] ToBytes()
 		{
 			List<byte> resValue = new List<byte>();
 
-			int dirtyBitsLen = 1;
-			for(int i = 0; i < 1; i++) {
-				if (m_DirtyBits[i] == 0) {
-					break;
-				}
-
-				if ((m_DirtyBits[i] & (0x80)) != 0) {
-					dirtyBitsLen++;
-				}
-			}
 			resValue.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
 
 			// code is a key field and must be present before writing.
@@ -397,18 +386,7 @@ namespace Torvano.Contracts.UserManagement
 
 		public IDictionary<string, object> GetDirtyValues()
 		{
-			Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-
-			int dirtyBitsLen = 1;
-			for(int i = 0; i < 1; i++) {
-				if ((m_DirtyBits[i] & (0x80)) == 0) {
-					break;
-				}
-
-				dirtyBitsLen++;
-			}
-
-			return values;
+			return new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 		}
 
 		public IDictionary<string, object> GetAllValues(bool includeKeys)
@@ -429,8 +407,7 @@ namespace Torvano.Contracts.UserManagement
 		/// </summary>
 		public IDictionary<string, object> GetAllValues()
 		{
-			Dictionary<string, object> values = new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase);
-			return values;
+			return new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase);
 		}
 
 		private IDictionary<string, object> GetAllValuesWithKeys()
@@ -443,15 +420,13 @@ namespace Torvano.Contracts.UserManagement
 
 		public IDictionary<string, Type> GetFields()
 		{
-			Dictionary<string, Type> values = new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase);
-			return values;
+			return new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase);
 		}
 
 
 		public string[] GetFieldNames()
 		{
-			string[] names = new string[0];
-			return names;
+			return new string[0];
 		}
 
 		public string[] GetKeyNames()
@@ -522,15 +497,6 @@ namespace Torvano.Contracts.UserManagement
 
 			m_DirtyBits[0] |= merging.m_DirtyBits[0];
 
-			int dirtyBitsLen = 1;
-			for(int i = 0; i < 1; i++) {
-				if ((merging.m_DirtyBits[i] & (0x80)) == 0) {
-					break;
-				}
-
-				dirtyBitsLen++;
-			}
-
 			return this;
 		}
 
@@ -542,15 +508,6 @@ namespace Torvano.Contracts.UserManagement
 			//Convert from general IDataEntity to our Dirty bit type
 			memStruct_ExchangeCapability changes = (memStruct_ExchangeCapability)change;
 			memStruct_ExchangeCapability res = new memStruct_ExchangeCapability();
-
-			int dirtyBitsLen = 1;
-			for(int i = 0; i < 1; i++) {
-				if ((changes.m_DirtyBits[i] & (0x80)) == 0) {
-					break;
-				}
-
-				dirtyBitsLen++;
-			}
 
 			res.code = changes.code;
 			res.isDelayed = changes.isDelayed;
@@ -565,15 +522,6 @@ namespace Torvano.Contracts.UserManagement
 			//Convert from general IDataEntity to our Dirty bit type
 			memStruct_ExchangeCapability_DirtyBits changes = (memStruct_ExchangeCapability_DirtyBits)change;
 			memStruct_ExchangeCapability res = new memStruct_ExchangeCapability();
-
-			int dirtyBitsLen = 1;
-			for(int i = 0; i < 1; i++) {
-				if ((changes.m_DirtyBits[i] & (0x80)) == 0) {
-					break;
-				}
-
-				dirtyBitsLen++;
-			}
 
 			res.code = code;
 			res.isDelayed = isDelayed;

@@ -27,14 +27,6 @@ namespace Torvano.Contracts.UserManagement {
         /// </summary>
         private int m_DeserializedSize;
 
-        private int Commissions_Offset;
-        private int Restrictions_Offset;
-        private int Capabilities_Offset;
-        private int Exchangess_Offset;
-        private int UserAccounts_Offset;
-        private int UserBranches_Offset;
-        private int UserAttributes_Offset;
-
         #region Entity Properties
 
         /// <summary>
@@ -482,8 +474,7 @@ namespace Torvano.Contracts.UserManagement {
         /// copyKey has no effect because this entity has no key fields.
         /// </summary>
         public IDataEntity CreateInstance(bool copyKey) {
-            memStruct_LoginResult instance = new memStruct_LoginResult();
-            return instance;
+            return new memStruct_LoginResult();
         }
 
         /// <summary>
@@ -492,14 +483,6 @@ namespace Torvano.Contracts.UserManagement {
         /// </summary>
         public byte[] ToBytes() {
             List<byte> buffer = new List<byte>();
-            int dirtyBytesLen = 1;
-            for (int i = 0; i < 3; i++) {
-                if (m_DirtyBits[i] == 0) {
-                    break;
-                } else if ((m_DirtyBits[i] & 0x80) != 0) {
-                    dirtyBytesLen++;
-                }
-            }
             // The type id is written first, and FromBytes reads past it before reading fields.
             buffer.AddRange(Converter.GetBytes((uint)TypeId));
 
@@ -1529,14 +1512,6 @@ namespace Torvano.Contracts.UserManagement {
         /// </summary>
         public IDictionary<string, object> GetDirtyValues() {
             IDictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            int dirtyBytesLen = 1;
-            int i = 0;
-            // Follows the bit-0x80 chain across the dirty bytes. The count it builds is not used
-            // further in this method.
-            while ((m_DirtyBits[i] & 0x80) != 0) {
-                dirtyBytesLen++;
-                i++;
-            }
 
             #region Write Dirty Fields
             // Scalar fields live in the low seven bits of the first dirty byte, so this test
@@ -1584,19 +1559,16 @@ namespace Torvano.Contracts.UserManagement {
 
         public IDictionary<string, object> GetAllValues() {
             // Holds scalar fields only. The list fields are not included.
-            Dictionary<string, object> values = new Dictionary<string, object>(7, StringComparer.OrdinalIgnoreCase) {        { "state", state },        { "textId", textId },        { "isPasswordChangeable", isPasswordChangeable },        { "dbErrorNum", dbErrorNum },        { "sesionPass", sesionPass },        { "ticketId", ticketId },        { "lastLogin", lastLogin }        };
-            return values;
+            return new Dictionary<string, object>(7, StringComparer.OrdinalIgnoreCase) {        { "state", state },        { "textId", textId },        { "isPasswordChangeable", isPasswordChangeable },        { "dbErrorNum", dbErrorNum },        { "sesionPass", sesionPass },        { "ticketId", ticketId },        { "lastLogin", lastLogin }        };
         }
 
         private IDictionary<string, object> GetAllValuesWithKeys() {
             // Same content as GetAllValues because this entity has no key fields.
-            Dictionary<string, object> values = new Dictionary<string, object>(7, StringComparer.OrdinalIgnoreCase) { { "state", state }, { "textId", textId }, { "isPasswordChangeable", isPasswordChangeable }, { "dbErrorNum", dbErrorNum }, { "sesionPass", sesionPass }, { "ticketId", ticketId }, { "lastLogin", lastLogin } };
-            return values;
+            return new Dictionary<string, object>(7, StringComparer.OrdinalIgnoreCase) { { "state", state }, { "textId", textId }, { "isPasswordChangeable", isPasswordChangeable }, { "dbErrorNum", dbErrorNum }, { "sesionPass", sesionPass }, { "ticketId", ticketId }, { "lastLogin", lastLogin } };
         }
 
         public IDictionary<string, Type> GetFields() {
-            Dictionary<string, Type> values = new Dictionary<string, Type>(7, StringComparer.OrdinalIgnoreCase) { { "state", typeof(int) }, { "textId", typeof(string) }, { "isPasswordChangeable", typeof(bool) }, { "dbErrorNum", typeof(string) }, { "sesionPass", typeof(string) }, { "ticketId", typeof(string) }, { "lastLogin", typeof(DateTime) } };
-            return values;
+            return new Dictionary<string, Type>(7, StringComparer.OrdinalIgnoreCase) { { "state", typeof(int) }, { "textId", typeof(string) }, { "isPasswordChangeable", typeof(bool) }, { "dbErrorNum", typeof(string) }, { "sesionPass", typeof(string) }, { "ticketId", typeof(string) }, { "lastLogin", typeof(DateTime) } };
         }
 
         public string[] GetFieldNames() {
@@ -1607,23 +1579,19 @@ namespace Torvano.Contracts.UserManagement {
         /// This entity has no key fields, so the key methods return empty results.
         /// </summary>
         public string[] GetKeyNames() {
-            string[] MyKeys = new string[0];
-            return MyKeys;
+            return new string[0];
         }
 
         public IDictionary<string, object> GetKeyValues() {
-            Dictionary<string, object> values = new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase);
-            return values;
+            return new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase);
         }
 
         public object[] GetKeyValuesArr() {
-            object[] MyValues = new object[0];
-            return MyValues;
+            return new object[0];
         }
 
         public IDictionary<string, Type> GetKeys() {
-            Dictionary<string, Type> values = new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase);
-            return values;
+            return new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase);
         }
 
         public IDictionary<string, object> GetValues(bool onlyDirty) {
@@ -1665,13 +1633,6 @@ namespace Torvano.Contracts.UserManagement {
             m_DirtyBits[0] |= merge.m_DirtyBits[0];
             m_DirtyBits[1] |= merge.m_DirtyBits[1];
             m_DirtyBits[2] |= merge.m_DirtyBits[2];
-            int dirtyBytesLen = 1;
-            for (int i = 0; i < 3; i++) {
-                if ((merge.m_DirtyBits[i] & 0x80) == 0) {
-                    break;
-                }
-                dirtyBytesLen++;
-            }
             // Lists are copied and not shared, so changes to the source list afterwards do not
             // reach this record. The items themselves are the same objects.
             if (merge.Commissions != null) {
@@ -1761,13 +1722,6 @@ namespace Torvano.Contracts.UserManagement {
         public IDataEntity GetRealChanges(IDataEntity change) {
             memStruct_LoginResult dcChange = (memStruct_LoginResult)change;
             memStruct_LoginResult createdEnt = new memStruct_LoginResult();
-            int dirtyBytesLen = 1;
-            for (int i = 0; i < 3; i++) {
-                if ((dcChange.m_DirtyBits[i] & 0x80) == 0) {
-                    break;
-                }
-                dirtyBytesLen++;
-            }
             if (dcChange.Commissions != null) {
                 createdEnt.Commissions = new List<memStruct_Commission>(dcChange.Commissions);
             }
@@ -1855,13 +1809,6 @@ namespace Torvano.Contracts.UserManagement {
         public IDataEntity GetChangesByDirtyBits(IDataEntityDirtyBits change) {
             memStruct_LoginResult_DirtyBits dcChange = (memStruct_LoginResult_DirtyBits)change;
             memStruct_LoginResult createdEnt = new memStruct_LoginResult();
-            int dirtyBytesLen = 1;
-            for (int i = 0; i < 3; i++) {
-                if ((dcChange.m_DirtyBits[i] & 0x80) == 0) {
-                    break;
-                }
-                dirtyBytesLen++;
-            }
             if (Commissions != null) {
                 createdEnt.Commissions = new List<memStruct_Commission>(Commissions);
             }

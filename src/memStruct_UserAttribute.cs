@@ -212,16 +212,6 @@ namespace Torvano.Contracts.UserManagement
 			// then a zero byte that ends the record. The key is always written; value is written
 			// only while its dirty bit is set.
 			List<byte> ret = new List<byte>();
-			int dirtyCount = 1;
-			// With a single dirty byte this loop reads only index 0, and dirtyCount is not used
-			// further in this method.
-			for(int i = 0;i < 1;++i)
-			{
-				if(m_DirtyBits[i] == 0)
-					break;
-				if((m_DirtyBits[i] & (1 << 7)) != 0)
-					++dirtyCount;
-			}
 			ret.AddRange( Converter.GetBytes( (uint)ENTITY_TYPE ));
 
 			if (key == null)
@@ -518,15 +508,6 @@ namespace Torvano.Contracts.UserManagement
 		public IDictionary<string, object> GetDirtyValues()
 		{
 			Dictionary<string, object> ret = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-			int dirtyCount = 1;
-			// This loop has no upper bound. It stops only because bit 7 is never set by this
-			// class; if bit 7 were set, the loop would index past the one-byte array.
-			for(int i = 0;;++i)
-			{
-				if((m_DirtyBits[i] & (1 << 7)) == 0)
-					break;
-				++dirtyCount;
-			}
 
 			if ((m_DirtyBits[0] & ~(1 << 7))  != 0)
 			{
@@ -635,13 +616,6 @@ namespace Torvano.Contracts.UserManagement
 			memStruct_UserAttribute mergeFrom = (memStruct_UserAttribute)mergeable;
 
 						m_DirtyBits[0] |= mergeFrom.m_DirtyBits[0];
-			int dirtyCount = 1;
-			for(int i = 0;i < 1;++i)
-			{
-				if((mergeFrom.m_DirtyBits[i] & (1 << 7)) == 0)
-					break;
-				++dirtyCount;
-			}
 			if ((mergeFrom.m_DirtyBits[0] & ~(1 << 7))  != 0)
 			{
 				// if value is dirty
@@ -662,13 +636,6 @@ namespace Torvano.Contracts.UserManagement
 		{
 			memStruct_UserAttribute fromChanges = (memStruct_UserAttribute)change;
 			memStruct_UserAttribute ret = new memStruct_UserAttribute();
-			int dirtyCount = 1;
-			for(int i = 0;i < 1;++i)
-			{
-				if((fromChanges.m_DirtyBits[i] & (1 << 7)) == 0)
-					break;
-				++dirtyCount;
-			}
 			ret.key = fromChanges.key;
 			if ((fromChanges.m_DirtyBits[0] & ~(1 << 7))  != 0)
 			{
@@ -691,13 +658,6 @@ namespace Torvano.Contracts.UserManagement
 		{
 			memStruct_UserAttribute_DirtyBits dirtyValues = (memStruct_UserAttribute_DirtyBits)change;
 			memStruct_UserAttribute ret = new memStruct_UserAttribute();
-			int dirtyCount = 1;
-			for(int i = 0;i < 1;++i)
-			{
-				if((dirtyValues.m_DirtyBits[i] & (1 << 7)) == 0)
-					break;
-				++dirtyCount;
-			}
 			ret.key = this.key;
 			if ((dirtyValues.m_DirtyBits[0] & ~(1 << 7))  != 0)
 			{

@@ -47,9 +47,6 @@ namespace Torvano.Contracts.UserManagement
             get { return @"Torvano.Contracts.UserManagement"; }
         }
 
-        #region NewConst
-		#endregion
-
 
 		#region Key
 		[StrongTypeField(DataEntityFieldType.Int, IsKey=true)]
@@ -75,12 +72,6 @@ namespace Torvano.Contracts.UserManagement
 		{
 			get {return "";}
 		}
-
-		#region New properties
-		#endregion
-
-		#region New methods
-		#endregion
 
 		/// <summary>
 		/// Every element is cast directly, so an element of another type raises
@@ -120,8 +111,6 @@ namespace Torvano.Contracts.UserManagement
 		[Obsolete("Do not use the default contructor")]
 		public memStruct_UserBranch()
 		{
-			#region Init
-			#endregion
 		}
 
 
@@ -563,10 +552,7 @@ namespace Torvano.Contracts.UserManagement
         
         public IDictionary<string, object> GetDirtyValues()
         {
-            Dictionary<string, object> res = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            
-			
-            return res;
+            return new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         }
 	
 		/// <summary>
@@ -583,8 +569,7 @@ namespace Torvano.Contracts.UserManagement
 		
         public IDictionary<string, object> GetAllValues()
         {
-            Dictionary<string, object> res = new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase);
-            return res;
+            return new Dictionary<string, object>(0, StringComparer.OrdinalIgnoreCase);
         }
         private IDictionary<string, object> GetAllValuesWithKeys()
         {
@@ -598,14 +583,12 @@ namespace Torvano.Contracts.UserManagement
         }
         public IDictionary<string, Type> GetFields()
         {
-            Dictionary<string, Type> res = new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase);
-            return res;
+            return new Dictionary<string, Type>(0, StringComparer.OrdinalIgnoreCase);
         }
         
         public string[] GetFieldNames()
         {
-            string[] res = new string[0];
-            return res;
+            return new string[0];
         }
         
         public string[] GetKeyNames()

@@ -407,12 +407,6 @@ namespace Torvano.Contracts.UserManagement {
 
 		public byte[] ToBytes() {
 			List<Byte> serial_data = new List<Byte>();
-			// Mask first byte used for control lesser number of LEB128 encodings
-			int mask_count = 1;
-			for (int i = 0; i < 1; i++) {
-				if (m_DirtyBits[i] == 0) break;
-				if ((m_DirtyBits[i] & 128) != 0) mask_count++;
-			}
 			serial_data.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
 			// 3. Encoding restrictionCode as INTEGER
 			serial_data.AddRange(Converter.GetBytes((uint)0x23));
@@ -534,7 +528,7 @@ namespace Torvano.Contracts.UserManagement {
 			int start_offs = offs;
 			int tlen = 0; // temporary length
 			// Skip TYPE
-			uint v = Converter.ToUInt32(bytes, offs, ref tlen);
+			Converter.ToUInt32(bytes, offs, ref tlen);
 			offs += tlen;
 			while (true) {
 				tlen = 0;
@@ -1053,12 +1047,6 @@ namespace Torvano.Contracts.UserManagement {
 		/// </summary>
 		public IDictionary<String, object> GetDirtyValues() {
 			IDictionary<String, object> ret = new Dictionary<String, object>(StringComparer.OrdinalIgnoreCase);
-			// Mask first byte used for control lesser number of LEB128 encodings
-			int mask_count = 1;
-			for (int i = 0; ; i++) {
-				if ((m_DirtyBits[i] & 128) == 0) break;
-				mask_count++;
-			}
 			if ((m_DirtyBits[0] & 127) != 0) { // Any dirty?
 
 				if ((m_DirtyBits[0] & 1) != 0) { // restrictionName dirty
@@ -1169,11 +1157,6 @@ namespace Torvano.Contracts.UserManagement {
 			// merging record leaves it alone. Only dirty fields of the merging record overwrite
 			// values here.
 			this.m_DirtyBits[0] |= merging.m_DirtyBits[0];
-			int mask_count = 1;
-			for (int i = 0; i < 1; i++) {
-				if ((merging.m_DirtyBits[i] & 128) == 0) break;
-				mask_count++;
-			}
 			if ((merging.m_DirtyBits[0] & 127) != 0) { // Any dirty?
 
 				// Key fields are never taken from the merging record, so the merge keeps this
@@ -1202,11 +1185,6 @@ namespace Torvano.Contracts.UserManagement {
 			memStruct_UserRestriction changed = (memStruct_UserRestriction)change;
 			// Here we create uninitialized (dirty value) only instance of self
 			memStruct_UserRestriction new_instance = new memStruct_UserRestriction();
-			int mask_count = 1;
-			for (int i = 0; i < 1; i++) {
-				if ((changed.m_DirtyBits[i] & 128) == 0) break;
-				mask_count++;
-			}
 			new_instance.restrictionCode = changed.restrictionCode; // Key field copied
 
 			new_instance.permitType = changed.permitType; // Key field copied
@@ -1242,11 +1220,6 @@ namespace Torvano.Contracts.UserManagement {
 		public IDataEntity GetChangesByDirtyBits(IDataEntityDirtyBits change) {
 			memStruct_UserRestriction_DirtyBits changed = (memStruct_UserRestriction_DirtyBits) change;
 			memStruct_UserRestriction new_instance = new memStruct_UserRestriction();
-			int mask_count = 1;
-			for (int i = 0; i < 1; i++) {
-				if ((changed.m_DirtyBits[i] & 128) == 0) break;
-				mask_count++;
-			}
 			new_instance.restrictionCode = restrictionCode;
 
 			new_instance.permitType = permitType;
