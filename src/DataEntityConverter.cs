@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Torvano.Shared.Serialization.Base;
-using Torvano.Contracts.UserManagement;
 namespace Torvano.Contracts.UserManagement {
     /// <summary>
     /// Maps type numbers 1 to 10 to entity classes for this namespace; the number switches in

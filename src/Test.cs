@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Text;
 using Torvano.Shared.Serialization.Base;
 

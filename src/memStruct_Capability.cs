@@ -1,7 +1,6 @@
 namespace Torvano.Contracts.UserManagement {
     using System;
     using System.Collections.Generic;
-    using System.Collections;
     using Torvano.Shared.Serialization.Base;
 
     [StrongTypeEntity(ENTITY_TYPE)]

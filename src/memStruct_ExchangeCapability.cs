@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Collections;
 using System.Collections.Generic;
 using Torvano.Shared.Serialization.Base;
 

@@ -45,7 +45,7 @@ namespace Torvano.Contracts.UserManagement
 
         public DataEntityType EntityType { get { return DataEntityType.memStruct_UserAccount_Type; } }
 
-        public string Friendly { get { return $""; } }
+        public string Friendly { get { return ""; } }
 
         /// <summary>
         /// Dirty bit vector. Bit 0 (0x01) marks Name and bit 1 (0x02) marks TelCodeID. Bit 0x80 is

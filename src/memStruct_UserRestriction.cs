@@ -408,16 +408,16 @@ namespace Torvano.Contracts.UserManagement {
 		public byte[] ToBytes() {
 			List<Byte> serial_data = new List<Byte>();
 			serial_data.AddRange(Converter.GetBytes((uint)ENTITY_TYPE));
-			// 3. Encoding restrictionCode as INTEGER
+			// Encoding restrictionCode as INTEGER
 			serial_data.AddRange(Converter.GetBytes((uint)0x23));
 			serial_data.AddRange(Converter.GetBytes(restrictionCode));
-			// 4. Encoding permitType as INTEGER
+			// Encoding permitType as INTEGER
 			serial_data.AddRange(Converter.GetBytes((uint)0x83));
 			serial_data.AddRange(Converter.GetBytes(permitType));
 			// Only bits 1, 2 and 4 are used. Bit 128 is kept apart as the marker for a further
 			// mask byte, so it is excluded from the "any dirty" test.
 			if ((m_DirtyBits[0] & 127) != 0) { // Any dirty?
-				// 1. Encoding restrictionName as STRING
+				// Encoding restrictionName as STRING
 				if ((m_DirtyBits[0] & 1) != 0) { // restrictionName dirty
 					// Field 2 with type 1 gives 0x41. A null name is written as length 0, so after
 					// decoding it comes back as an empty string, not null.
@@ -426,7 +426,7 @@ namespace Torvano.Contracts.UserManagement {
 					serial_data.AddRange(Converter.GetBytes(restrictionName_bytes.Length));
 					serial_data.AddRange(restrictionName_bytes);
 				}
-				// 2. Encoding restrictionDescription as STRING
+				// Encoding restrictionDescription as STRING
 				if ((m_DirtyBits[0] & 2) != 0) { // restrictionDescription dirty
 					// Field 3 with type 1 gives 0x61. As with the name, null is written as length
 					// 0.
@@ -435,7 +435,7 @@ namespace Torvano.Contracts.UserManagement {
 					serial_data.AddRange(Converter.GetBytes(restrictionDescription_bytes.Length));
 					serial_data.AddRange(restrictionDescription_bytes);
 				}
-				// 5. Encoding checkValue as DECIMAL
+				// Encoding checkValue as DECIMAL
 				if ((m_DirtyBits[0] & 4) != 0) { // checkValue dirty
 					// The tag byte packs the field number into the upper bits and the wire type
 					// code into the low five bits: field 5 gives 0xa0, so with the default code 12
